@@ -1,26 +1,14 @@
 using System;
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Graphics;
-using Microsoft.Xna.Framework.Input;
 
-using Microsoft.Xna.Framework.Media;
-using Microsoft.Xna.Framework.GamerServices;
-using Microsoft.Xna.Framework.Content;
 
-using SpriteBatchRendering;
-using BloomPostprocess;
 
 using SynapseGaming.LightingSystem.Core;
 using SynapseGaming.LightingSystem.Rendering;
 
-using SynapseGaming.LightingSystem.Physics;
 
-using SgMotion.Controllers;
-using SgMotion;
-using SgPhysics;
 
-using SynapseGaming.LightingSystem.Effects.Deferred;
 
 
 
