@@ -2,16 +2,13 @@ using System;
 using System.Linq;
 using SynapseGaming.LightingSystem.Rendering;
 using SynapseGaming.LightingSystem.Core;
-using SynapseGaming.LightingSystem.Editor;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using System.IO.IsolatedStorage;
-using SynapseGaming.LightingSystem.Shadows;
 using SynapseGaming.LightingSystem.Lights;
 using Microsoft.Xna.Framework.GamerServices;
 using DPSF.ParticleSystems;
 using DPSF;
-using CoverFireTorronor;
 
 namespace QualeNix
 {

@@ -8,15 +8,11 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 
 using SynapseGaming.LightingSystem.Core;
-using SynapseGaming.LightingSystem.Effects.Deferred;
 using SynapseGaming.LightingSystem.Rendering;
 
 using DPSF;
 using DPSF.ParticleSystems;
 
-using XNAnimation;
-using XNAnimation.Effects;
-using XNAnimation.Controllers;
 
 namespace QualeNix
 {

@@ -6,11 +6,8 @@ using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
 
 using SynapseGaming.LightingSystem.Core;
-using SynapseGaming.LightingSystem.Effects;
-using SynapseGaming.LightingSystem.Effects.Deferred;
 using SynapseGaming.LightingSystem.Lights;
 using SynapseGaming.LightingSystem.Rendering;
-using SynapseGaming.LightingSystem.Shadows;
 
 namespace QualeNix
 {

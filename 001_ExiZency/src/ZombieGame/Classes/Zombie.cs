@@ -2,7 +2,6 @@ namespace QualeNix
 {
     using DPSF;
     using DPSF.ParticleSystems;
-    using SunBurnSample;
     using Microsoft.Xna.Framework;
     using Microsoft.Xna.Framework.Graphics;
     using System;
@@ -538,8 +537,8 @@ namespace QualeNix
                             SceneEnv.lstCivilians[this.civilianTargetNumber].Health -= 0.0002f;
                         }
 
-                        Engine.gamePadDevice.leftMotor = 0.2f;
-                        Engine.gamePadDevice.rightMotor = 0.2f;
+                        Engine.LeftMotorVal = 0.2f;
+                        Engine.RightMotorVal = 0.2f;
                         
                         if (this.body.animationController.AnimationClip.Name != "Attack2") 
                             this.body.PlayAnimation("Attack2",TimeSpan.Zero);

@@ -17,7 +17,12 @@ namespace Zombominous
         LyingDead,
         HurtDown,
         HurtUp,
-        Dead
+        Dead,
+        Crawl,
+        Freeze,
+        DeathShake,
+        Slide,
+        DeathSlide
     }
     public enum AnimationType
     {

@@ -1,11 +1,7 @@
 using System;
 using Microsoft.Xna.Framework;
 using SynapseGaming.LightingSystem.Rendering;
-using Synapse.Quarks;
-using Synapse;
-using Synapse.Database;
 using SynapseGaming.LightingSystem.Core;
-using Animation;
 using DPSF;
 
 namespace Zombominous
@@ -2047,8 +2043,8 @@ namespace Zombominous
                             {
                                 SceneEnv.PlayerHealth -= 0.05f; //Less to be minused 
                             }
-                            Engine.gamePadDevice.leftMotor = 0.2f;
-                            Engine.gamePadDevice.rightMotor = 0.2f;
+                            Engine.LeftMotorVal = 0.2f;
+                            Engine.RightMotorVal = 0.2f;
                             if (body.animationController.AnimationClip.Name != "KickCont") body.PlayAnimation("KickCont", TimeSpan.Zero);
                         }
                     }
@@ -2066,8 +2062,8 @@ namespace Zombominous
                                 SceneEnv.lstCivilians[civilianTargetNumber].Health -= 0.02f; //Less to be minused 
                                 
                             }
-                            Engine.gamePadDevice.leftMotor = 0.2f;
-                            Engine.gamePadDevice.rightMotor = 0.2f;
+                            Engine.LeftMotorVal = 0.2f;
+                            Engine.RightMotorVal = 0.2f;
                             if (body.animationController.AnimationClip.Name != "KickCont") body.PlayAnimation("KickCont", TimeSpan.Zero);
                         }
                     }

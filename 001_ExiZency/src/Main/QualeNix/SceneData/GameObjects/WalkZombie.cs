@@ -1,9 +1,6 @@
 using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using XNAnimation;
-using XNAnimation.Controllers;
-using XNAnimation.Effects;
 using SynapseGaming.LightingSystem.Rendering;
 using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Input;
@@ -686,8 +683,8 @@ new Vector3(0f, 402f, 95f)};
                             SceneEnv.lstCivilians[civilianTargetNumber].Health -= 0.0002f;
                         }
 
-                        Engine.gamePadDevice.leftMotor = 0.2f;
-                        Engine.gamePadDevice.rightMotor = 0.2f;
+                        Engine.LeftMotorVal = 0.2f;
+                        Engine.RightMotorVal = 0.2f;
 
                         if (body.animationController.AnimationClip.Name != "Attack2")
                             body.PlayAnimation("Attack2", TimeSpan.Zero);
