@@ -1,14 +1,6 @@
 using System;
-using System.Linq;
-using SynapseGaming.LightingSystem.Rendering;
 using SynapseGaming.LightingSystem.Core;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Graphics;
-using System.IO.IsolatedStorage;
-using SynapseGaming.LightingSystem.Lights;
-using Microsoft.Xna.Framework.GamerServices;
-using DPSF.ParticleSystems;
-using DPSF;
 
 namespace QualeNix
 {

@@ -1,14 +1,9 @@
 namespace QualeNix
 {
-    using DPSF;
-    using DPSF.ParticleSystems;
     using Microsoft.Xna.Framework;
-    using Microsoft.Xna.Framework.Graphics;
     using System;
-    using System.Runtime.CompilerServices;
     using SynapseGaming.LightingSystem.Core;
-    using SynapseGaming.LightingSystem.Lights;
-    using SynapseGaming.LightingSystem.Rendering;
+    using Zombominous;
 
     public class Zombie
     {

@@ -1,8 +1,7 @@
 using System;
 using Microsoft.Xna.Framework;
-using SynapseGaming.LightingSystem.Rendering;
 using SynapseGaming.LightingSystem.Core;
-using DPSF;
+using QualeNix;
 
 namespace Zombominous
 {

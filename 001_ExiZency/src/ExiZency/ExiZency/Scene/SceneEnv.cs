@@ -1,12 +1,6 @@
-using System;
-using System.Linq;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Graphics;
-using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
-using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Media;
 using SynapseGaming.LightingSystem.Core;
+using Zombominous;
 
 namespace QualeNix
 {
@@ -182,7 +176,7 @@ namespace QualeNix
                         if (lstZombies[i].state == ZombieState.Crawl)
                         {
                             lstZombies[i].state = ZombieState.Slide;
-                            lstZombies[i].freezeCT.timeFlagStart = false;
+                            lstZombies[i].Chktime.timeFlagStart = false;
                             CalcPointForARoundJBomb += 30;
                         }
 
@@ -578,7 +572,7 @@ namespace QualeNix
         {
             for (int i = 0; i < lstWalkZombies.Count; i++)
             {
-                if (lstWalkZombies[i].state == ZombieWalkState.Dead && totalWalkzombiePresent < totalWalkZombiesGen)
+                if (lstWalkZombies[i].state == WalkZombieState.Dead && totalWalkzombiePresent < totalWalkZombiesGen)
                 {
                     lstWalkZombies[i].ReGenerateThisWalkZombie();
                 }

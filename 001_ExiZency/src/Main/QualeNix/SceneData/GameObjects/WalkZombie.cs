@@ -1,12 +1,7 @@
 using System;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Graphics;
-using SynapseGaming.LightingSystem.Rendering;
-using Microsoft.Xna.Framework.Input.Touch;
-using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.GamerServices;
-using DPSF;
 using SynapseGaming.LightingSystem.Core;
+using Zombominous;
 
 namespace QualeNix
 {
