@@ -1,6 +1,8 @@
 /* Stand-in for SunBurn (SynapseGaming.LightingSystem), the lighting and rendering engine the games
    were built on. A renderer is not rebuilt here: scene objects keep what the games set on them
-   (World, Visibility, UpdateType, SkinBones) and nothing is drawn. */
+   (World, Visibility, UpdateType, SkinBones), the SceneInterface's managers keep what the games
+   submit (so code and tests can see what is in the scene), and nothing is drawn. Only the members
+   the games call are here. */
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
@@ -39,14 +41,14 @@ namespace SynapseGaming.LightingSystem.Core
 namespace SynapseGaming.LightingSystem.Lights
 {
     // Lights keep what the games set on them; nothing is lit
-    public class AmbientLight
+    public class AmbientLight : ILight
     {
         public string Name;
         public Vector3 DiffuseColor;
         public float Intensity;
     }
 
-    public class SpotLight
+    public class SpotLight : ILight
     {
         public string Name;
         public Vector3 Position;
@@ -131,6 +133,291 @@ namespace SynapseGaming.LightingSystem.Core
         protected override ContentRepository Read(ContentReader input, ContentRepository existingInstance)
         {
             return new ContentRepository();
+        }
+    }
+}
+
+// The engine's set-up and the scene: managers keep what is submitted, frames draw nothing
+namespace SynapseGaming.LightingSystem.Core
+{
+    using System;
+    using System.Collections.Generic;
+    using Microsoft.Xna.Framework.Content;
+    using SynapseGaming.LightingSystem.Lights;
+    using SynapseGaming.LightingSystem.Rendering;
+
+    // Only the values the games pass
+    public enum RenderingSystemType
+    {
+        Deferred
+    }
+
+    public enum CollisionSystemType
+    {
+        None
+    }
+
+    // Keeps the game's services and content
+    public class SunBurnCoreSystem
+    {
+        public IServiceProvider Services;
+        public ContentManager Content;
+
+        public SunBurnCoreSystem(IServiceProvider services, ContentManager content)
+        {
+            Services = services;
+            Content = content;
+        }
+
+        public void Unload()
+        {
+        }
+    }
+
+    // No splash is shown, so its display is always complete
+    public class SplashScreenGameComponent : GameComponent
+    {
+        public static bool DisplayComplete
+        {
+            get { return true; }
+        }
+
+        public SplashScreenGameComponent(Game game)
+            : base(game)
+        {
+        }
+    }
+
+    // The engine console: keeps the messages (and their display seconds); shows nothing
+    public static class SystemConsole
+    {
+        public static readonly List<string> Messages = new List<string>();
+
+        public static void AddMessage(string message, int seconds)
+        {
+            Messages.Add(message);
+        }
+    }
+
+    // One frame's camera and settings, kept between Begin- and EndFrameRendering
+    public class SceneState
+    {
+        public Matrix View = Matrix.Identity;
+        public Matrix Projection = Matrix.Identity;
+        public GameTime GameTime;
+        public SceneEnvironment Environment;
+        public FrameBuffers FrameBuffers;
+        public bool InFrame;
+
+        public void BeginFrameRendering(Matrix view, Matrix projection, GameTime gameTime,
+            SceneEnvironment environment, FrameBuffers frameBuffers, bool renderingToScreen)
+        {
+            View = view;
+            Projection = projection;
+            GameTime = gameTime;
+            Environment = environment;
+            FrameBuffers = frameBuffers;
+            InFrame = true;
+        }
+
+        public void EndFrameRendering()
+        {
+            InFrame = false;
+        }
+    }
+
+    // A manager keeps what is submitted to it
+    public class SubmittedList<T>
+    {
+        public readonly List<T> Items = new List<T>();
+
+        public void Submit(T item)
+        {
+            Items.Add(item);
+        }
+
+        public void Remove(T item)
+        {
+            Items.Remove(item);
+        }
+
+        public void Clear()
+        {
+            Items.Clear();
+        }
+    }
+
+    // Owns resources (frame buffers, avatar renderers) and disposes them on Unload
+    public class ResourceManager
+    {
+        public readonly List<object> Owned = new List<object>();
+
+        public void AssignOwnership(object resource)
+        {
+            Owned.Add(resource);
+        }
+
+        public void Unload()
+        {
+            foreach (object resource in Owned)
+            {
+                IDisposable disposable = resource as IDisposable;
+                if (disposable != null)
+                    disposable.Dispose();
+            }
+            Owned.Clear();
+        }
+    }
+
+    // No editor is ever attached
+    public class SceneEditor
+    {
+        public bool EditorAttached
+        {
+            get { return false; }
+        }
+    }
+
+    public class SceneInterface
+    {
+        public ObjectManager ObjectManager;
+        public LightManager LightManager;
+        public AvatarManager AvatarManager;
+        public ResourceManager ResourceManager;
+        public RenderManager RenderManager;
+        public SceneEditor Editor = new SceneEditor();
+        public bool ShowConsole;
+        // The scenes submitted whole, and the frame being rendered
+        public readonly List<Scene> Scenes = new List<Scene>();
+        public SceneState SceneState;
+
+        // Called bare or as (Deferred, None, true); the choices change nothing here
+        public void CreateDefaultManagers(RenderingSystemType renderingSystem = RenderingSystemType.Deferred,
+            CollisionSystemType collisionSystem = CollisionSystemType.None, bool option = false)
+        {
+            ObjectManager = new ObjectManager();
+            LightManager = new LightManager();
+            AvatarManager = new AvatarManager();
+            ResourceManager = new ResourceManager();
+            RenderManager = new RenderManager();
+        }
+
+        // A placeholder Scene holds no objects or lights to hand on to the managers
+        public void Submit(Scene scene)
+        {
+            Scenes.Add(scene);
+        }
+
+        public void Update(GameTime gameTime)
+        {
+        }
+
+        public void BeginFrameRendering(SceneState state)
+        {
+            SceneState = state;
+        }
+
+        public void EndFrameRendering()
+        {
+            SceneState = null;
+        }
+
+        // Empties the managers and disposes the owned resources
+        public void Unload()
+        {
+            Scenes.Clear();
+            if (ObjectManager != null)
+            {
+                ObjectManager.Clear();
+                LightManager.Clear();
+                LightManager.Rigs.Clear();
+                AvatarManager.Clear();
+                ResourceManager.Unload();
+            }
+        }
+    }
+}
+
+namespace SynapseGaming.LightingSystem.Rendering
+{
+    using Microsoft.Xna.Framework.GamerServices;
+    using SynapseGaming.LightingSystem.Core;
+
+    // Only the values the games pass
+    public enum DetailPreference
+    {
+        High,
+        Medium
+    }
+
+    // The render targets' detail settings; nothing is allocated
+    public class FrameBuffers
+    {
+        public DetailPreference PrimaryDetail;
+        public DetailPreference SecondaryDetail;
+
+        public FrameBuffers(DetailPreference primaryDetail, DetailPreference secondaryDetail)
+        {
+            PrimaryDetail = primaryDetail;
+            SecondaryDetail = secondaryDetail;
+        }
+    }
+
+    public class ObjectManager : SubmittedList<SceneObject>
+    {
+    }
+
+    public class AvatarManager : SubmittedList<Avatar>
+    {
+    }
+
+    // Draws nothing
+    public class RenderManager
+    {
+        public void Render()
+        {
+        }
+    }
+
+    // An avatar in the scene: keeps its renderer, placement and the animation applied to it
+    public class Avatar : SceneEntity
+    {
+        public AvatarRenderer Renderer;
+        public AvatarDescription Description;
+        public ObjectVisibility Visibility = ObjectVisibility.RenderedAndCastShadows;
+        public IAvatarAnimation Animation;
+
+        public Avatar(AvatarRenderer renderer, AvatarDescription description)
+        {
+            Renderer = renderer;
+            Description = description;
+        }
+
+        public void ApplyAnimation(IAvatarAnimation animation)
+        {
+            Animation = animation;
+        }
+    }
+}
+
+namespace SynapseGaming.LightingSystem.Lights
+{
+    using System.Collections.Generic;
+    using SynapseGaming.LightingSystem.Core;
+
+    // What LightManager keeps
+    public interface ILight
+    {
+    }
+
+    // Keeps the lights and the light rigs (Scenes) submitted
+    public class LightManager : SubmittedList<ILight>
+    {
+        public readonly List<Scene> Rigs = new List<Scene>();
+
+        public void Submit(Scene rig)
+        {
+            Rigs.Add(rig);
         }
     }
 }
