@@ -3,22 +3,25 @@ using Microsoft.Xna.Framework.Input;
 
 namespace QualeNix
 {
-    // One player's pad, read once when the device is made (the games make a new one every frame)
+    // One player's pad: its state is read when asked (ExiZency makes a new device every frame, MafiaGame keeps one per pad)
     public class GamepadDevice
     {
         // each pad's state when its last device was made, so that a new device can tell a release
         private static GamePadState[] lastStates = new GamePadState[4];
 
         public PlayerIndex PlayerIndex;
-        public GamePadState State;
         private GamePadState lastState;
 
         public GamepadDevice(PlayerIndex playerIndex)
         {
             PlayerIndex = playerIndex;
             lastState = lastStates[(int)playerIndex];
-            State = GamePad.GetState(playerIndex);
             lastStates[(int)playerIndex] = State;
+        }
+
+        public GamePadState State
+        {
+            get { return GamePad.GetState(PlayerIndex); }
         }
 
         public bool IsConnected

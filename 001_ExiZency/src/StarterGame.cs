@@ -5,17 +5,10 @@ using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using Microsoft.Xna.Framework.Storage;
 using SynapseGaming.LightingSystem.Core;
-using SynapseGaming.LightingSystem.Editor;
 using SynapseGaming.LightingSystem.Lights;
 using SynapseGaming.LightingSystem.Rendering;
-using SynapseGaming.LightingSystem.Shadows;
-using SynapseGaming.LightingSystem.Effects;
-using SynapseGaming.LightingSystem.Core.SynapseStages;
-using SynapseGaming.LightingSystem.Animations;
-using XNAnimation;
-using XNAnimation.Effects;
+using Zombominous;
 using SgMotion;
 using GameComponent = Microsoft.Xna.Framework.GameComponent;
 using SkinnedModel = SgMotion.SkinnedModel;
@@ -306,7 +299,7 @@ namespace QualeNix
 
             for(int i=0;i<20; i++)
             {
-                Zombie AZombie = new Zombie() { body = new AnimationGO(zombieModel) { scale = new Vector3(1.4f, 1.4f, 1.4f), } };
+                Zombominous.Zombie AZombie = new Zombominous.Zombie() { body = new AnimationGO(zombieModel) { scale = new Vector3(1.4f, 1.4f, 1.4f), } };
                 AZombie.body.position = new Vector3(-100f, 0f, 0f) + i * new Vector3(0f, 0f, 5f);
                 sceneInterface.ObjectManager.Submit(AZombie.body.AnimationSceneObject);
                 AZombie.body.AnimationSceneObject.World = (Matrix.CreateRotationX(AZombie.body.Rotation.X))

@@ -8,24 +8,9 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using SynapseGaming.LightingSystem.Core;
 using SynapseGaming.LightingSystem.Rendering;
-using SynapseGaming.LightingSystem.Editor;
 using SynapseGaming.LightingSystem;
-using SynapseGaming.LightingSystem.Shading;
-using SynapseGaming.LightingSystem.Enumerations;
-using SynapseGaming.LightingSystem.Input;
 using SynapseGaming.LightingSystem.Lights;
-using SynapseGaming.LightingSystem.Primitives;
-using SynapseGaming.LightingSystem.Effects;
-using SynapseGaming.LightingSystem.Effects.Postprocess;
-using SynapseGaming.LightingSystem.Editor.Enumerations;
-using SynapseGaming.LightingSystem.Editor.Infos;
-using SynapseGaming.LightingSystem.Editor.Settings;
-using SynapseGaming.LightingSystem.Rendering.VertexTypes;
-using SynapseGaming.LightingSystem.Helpers;
-using SynapseGaming.LightingSystem.Animation;
-using SynapseGaming.LightingSystem.Physics;
-using SynapseGaming.LightingSystem.Editor.Metadata;
-using SynapseGaming.LightingSystem.Editor.Undo;
+using Zombominous;
 
 namespace QualeNix
 {

@@ -29,7 +29,6 @@ using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Media;
-using Microsoft.Xna.Framework.Storage;
 
 #endregion
 
@@ -37,29 +36,13 @@ using Microsoft.Xna.Framework.Storage;
 #region Using Custom Libraries
 
 using System.Collections;
-using QualeNix.Menu;
-using DalveVex.Exizency.ExiZency.Code.BoundingBoxes;
-using DalveVex.Exizency.ExiZency.Code.CrossPlatform.General;
-using DalveVex.Exizency.ExiZency.Code.CrossPlatform.General.Mechanics;
-using DalveVex.Exizency.ExiZency.Code.CrossPlatform.Graphic_Displays;
-using DalveVex.Exizency.ExiZency.Code.CrossPlatform.PlayerInput.GamePad;
-using DalveVex.Exizency.ExiZency.Code.CrossPlatform.SceneEnvironmentAndProperties;
-using DalveVex.Exizency.ExiZency.Code.CrossPlatform.UI.Menu;
-using DalveVex.Exizency.ExiZency.Code.General;
-using DalveVex.Exizency.ExiZency.Code.CrossPlatform.Menu;
 using SynapseGaming.LightingSystem.Core;
-using SynapseGaming.LightingSystem.Editor;
-using SynapseGaming.LightingSystem.Editor.Overlay;
-using SynapseGaming.LightingSystem.EnvironmentMapping;
-using SynapseGaming.LightingSystem.IO;
 using SynapseGaming.LightingSystem.Lights;
 using SynapseGaming.LightingSystem.Rendering;
-using SynapseGaming.LightingSystem.Shadows;
 
 using QualeNix;
-using DalveVex.Exizency.ExiZency.Code.CrossPlatform.General.Presets;
+using Zombominous;
 
-using Parsehelp;
 #endregion
 
 #region ParticleEngine
@@ -215,10 +198,10 @@ namespace QualeNix
 
         Microsoft.Xna.Framework.Input.GamePadState gamePadState;
 
-        GamepadDevice gamePadDevice1;
-        GamepadDevice gamePadDevice2;
-        GamepadDevice gamePadDevice3;
-        GamepadDevice gamePadDevice4;
+        GamepadDevice gamePadDevice1 = new GamepadDevice(PlayerIndex.One);
+        GamepadDevice gamePadDevice2 = new GamepadDevice(PlayerIndex.Two);
+        GamepadDevice gamePadDevice3 = new GamepadDevice(PlayerIndex.Three);
+        GamepadDevice gamePadDevice4 = new GamepadDevice(PlayerIndex.Four);
 
 
 

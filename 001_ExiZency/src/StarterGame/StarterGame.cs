@@ -4,18 +4,10 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using SynapseGaming.LightingSystem.Core;
 using SynapseGaming.LightingSystem.Rendering;
-using SynapseGaming.LightingSystem.Shaders;
 using Microsoft.Xna.Framework.GamerServices;
-using XNAnimation;
-using XNAnimation.Controllers;
-using XNAnimation.Effects;
-using AvatarAnimations;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Media;
-using XRpgLibrary.ItemClasses;
-using XRpgLibrary.PlayerClasses;
-using XRpgLibrary.GuiClasses;
-using BulletCollisionModule;
+using Zombominous;
 
 namespace QualeNix
 {

@@ -7,18 +7,13 @@ using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using XNAnimation;
-using XNAnimation.Controllers;
-using XNAnimation.Effects;
-using XNAnimation.Pipeline;
 using SynapseGaming.LightingSystem.Rendering;
-using SynapseGaming.LightingSystem.Effects;
 using SynapseGaming.LightingSystem.Lights;
-using SynapseGaming.LightingSystem.Shadows;
 using SynapseGaming.LightingSystem.Core;
-using SynapseGaming.LightingSystem.Materials;
 using DPSF;
 using System.Collections;
+
+using QualeNix;
 
 namespace Zombominous
 {
@@ -39,7 +34,6 @@ namespace Zombominous
         }
 
 
-        Vector3 rotationOffset;
 
         public static void BonesToWorldSpace(AvatarRenderer renderer,IList<Matrix> animationPose,List<Matrix> boneToUpdate)
         {
@@ -355,12 +349,12 @@ namespace Zombominous
                     rotationSpeed =
                     Math.Abs(Engine.gamePadDevice.State.ThumbSticks.Right.X) * turnSpeed;
 
-                    if ((Math.Abs((Engine.gamePadDevice.State.ThumbSticks.Right.X) > 0f) && (Math.Abs((Engine.gamePadDevice.State.ThumbSticks.Right.X) < 0.6f))))
+                    if ((Math.Abs(Engine.gamePadDevice.State.ThumbSticks.Right.X) > 0f && (Math.Abs(Engine.gamePadDevice.State.ThumbSticks.Right.X) < 0.6f)))
                     {
                         Engine.playerRotation.Y += rotationSpeed * 0.75f;
 
                     }
-                    else if (Math.Abs((Engine.gamePadDevice.State.ThumbSticks.Right.X) > 0.6f))
+                    else if (Math.Abs(Engine.gamePadDevice.State.ThumbSticks.Right.X) > 0.6f)
                     {
                         Engine.playerRotation.Y += rotationSpeed * 1.5f;
                     }
@@ -371,11 +365,11 @@ namespace Zombominous
                     rotationSpeed =
                     Math.Abs(Engine.gamePadDevice.State.ThumbSticks.Right.X) * turnSpeed;
 
-                    if ((Math.Abs((Engine.gamePadDevice.State.ThumbSticks.Right.X) > 0f) && (Math.Abs((Engine.gamePadDevice.State.ThumbSticks.Right.X) < 0.6f))))
+                    if ((Math.Abs(Engine.gamePadDevice.State.ThumbSticks.Right.X) > 0f && (Math.Abs(Engine.gamePadDevice.State.ThumbSticks.Right.X) < 0.6f)))
                     {
                         Engine.playerRotation.Y -= rotationSpeed * 0.75f;
                     }
-                    else if (Math.Abs((Engine.gamePadDevice.State.ThumbSticks.Right.X) > 0.6f))
+                    else if (Math.Abs(Engine.gamePadDevice.State.ThumbSticks.Right.X) > 0.6f)
                     {
                         Engine.playerRotation.Y -= rotationSpeed * 1.5f;
                     }
@@ -396,7 +390,7 @@ namespace Zombominous
                         {
                             //Aimer Temp
 
-                            if ((Math.Abs((Engine.gamePadDevice.State.ThumbSticks.Right.Y) > 0f) && (Math.Abs((Engine.gamePadDevice.State.ThumbSticks.Right.Y) < 0.6f))))
+                            if ((Math.Abs(Engine.gamePadDevice.State.ThumbSticks.Right.Y) > 0f && (Math.Abs(Engine.gamePadDevice.State.ThumbSticks.Right.Y) < 0.6f)))
                             {
                                 upDownValue = 0.01f * Math.Abs(Engine.gamePadDevice.State.ThumbSticks.Right.Y);
 
@@ -431,7 +425,7 @@ namespace Zombominous
                         {
                             //Aimer Temp
 
-                            if ((Math.Abs((Engine.gamePadDevice.State.ThumbSticks.Right.Y) > 0f) && (Math.Abs((Engine.gamePadDevice.State.ThumbSticks.Right.Y) < 0.6f))))
+                            if ((Math.Abs(Engine.gamePadDevice.State.ThumbSticks.Right.Y) > 0f && (Math.Abs(Engine.gamePadDevice.State.ThumbSticks.Right.Y) < 0.6f)))
                             {
                                 upDownValue = 0.01f * Math.Abs(Engine.gamePadDevice.State.ThumbSticks.Right.Y);
 
@@ -468,7 +462,7 @@ namespace Zombominous
                         {
                             //Aimer Temp
 
-                            if ((Math.Abs((Engine.gamePadDevice.State.ThumbSticks.Right.Y) > 0f) && (Math.Abs((Engine.gamePadDevice.State.ThumbSticks.Right.Y) < 0.6f))))
+                            if ((Math.Abs(Engine.gamePadDevice.State.ThumbSticks.Right.Y) > 0f && (Math.Abs(Engine.gamePadDevice.State.ThumbSticks.Right.Y) < 0.6f)))
                             {
                                 upDownValue = 0.01f * Math.Abs(Engine.gamePadDevice.State.ThumbSticks.Right.Y);
 
@@ -503,7 +497,7 @@ namespace Zombominous
                         {
                             //Aimer Temp
 
-                            if ((Math.Abs((Engine.gamePadDevice.State.ThumbSticks.Right.Y) > 0f) && (Math.Abs((Engine.gamePadDevice.State.ThumbSticks.Right.Y) < 0.6f))))
+                            if ((Math.Abs(Engine.gamePadDevice.State.ThumbSticks.Right.Y) > 0f && (Math.Abs(Engine.gamePadDevice.State.ThumbSticks.Right.Y) < 0.6f)))
                             {
                                 upDownValue = 0.01f * Math.Abs(Engine.gamePadDevice.State.ThumbSticks.Right.Y);
 

@@ -1,6 +1,8 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
+using QualeNix;
+
 namespace Zombominous
 {
     public partial class StarterGame : Microsoft.Xna.Framework.Game

@@ -7,24 +7,12 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using SynapseGaming.LightingSystem.Core;
-using SynapseGaming.LightingSystem.PostProcessing;
-using SynapseGaming.LightingSystem.Shadows;
-using SynapseGaming.LightingSystem.Editor;
 using SynapseGaming.LightingSystem.Rendering;
 using SynapseGaming.LightingSystem.Lights;
-using SynapseGaming.LightingSystem.Effects;
-using SynapseGaming.LightingSystem.Input;
-using SynapseGaming.LightingSystem.Serialization;
-using SynapseGaming.LightingSystem.Effects.Passes;
-using SynapseGaming.LightingSystem.Lights.Sets;
-using SynapseGaming.LightingSystem.Utility;
 using DPSF;
-using BEPUphysics;
-using BEPUphysics.BroadPhaseEntries.MobileCollidables;
-using BEPUphysics.CollisionShapes.ConvexShapes;
-using BEPUphysics.BroadPhaseEntries.StaticCollidables;
-using BEPUphysics.Character;
 
+
+using QualeNix;
 
 namespace Zombominous
 {

@@ -7,11 +7,11 @@ using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using Microsoft.Xna.Framework.Storage;
-using XNAnimation;
 using SynapseGaming.LightingSystem.Rendering;
 using SynapseGaming.LightingSystem.Core;
 using SynapseGaming.LightingSystem.Lights;
+
+using QualeNix;
 
 namespace Zombominous
 {
@@ -41,22 +41,11 @@ namespace Zombominous
             ShoppingScreen,
             OptionScreenComingFromMainGame
         }
-        public enum GameMainGameSubState
-        {
-            LevelStart,
-            LevelPlaying,
-        }
-
         public enum GamePauseGame
         {
             Resume,
             Restart,
             ExitToMenu
-        }
-        public enum GameTheme
-        {
-            Normal,
-            Stealth,
         }
         #endregion
 
@@ -394,6 +383,10 @@ namespace Zombominous
 
         protected override void Initialize()
         {
+            gamePadDevice1 = new GamepadDevice(PlayerIndex.One);
+            gamePadDevice2 = new GamepadDevice(PlayerIndex.Two);
+            gamePadDevice3 = new GamepadDevice(PlayerIndex.Three);
+            gamePadDevice4 = new GamepadDevice(PlayerIndex.Four);
             base.Initialize();
         }
 

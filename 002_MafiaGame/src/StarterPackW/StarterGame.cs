@@ -7,13 +7,13 @@ using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.GamerServices;
-using XNAnimation.Controllers;
 using SynapseGaming.LightingSystem.Core;
-using SynapseGaming.LightingSystem.Effects;
 using SynapseGaming.LightingSystem.Lights;
 using SynapseGaming.LightingSystem.Rendering;
 using DPSF.ParticleSystems;
 using Microsoft.Xna.Framework.Media;
+
+using QualeNix;
 
 namespace Zombominous
 {
@@ -24,13 +24,6 @@ namespace Zombominous
     {
 
         /*Menus System Code*/
-        public enum GamePlayState
-        {
-            None,
-            Menu,
-            MainGame,
-            PauseGame
-        }
         /*Main Game Sub States*/
         public enum GameMainGameSubState
         {
@@ -170,7 +163,7 @@ namespace Zombominous
                                 break;
                         }
                     }
-                    if (ActiveScreenNumber == 2)
+                    else if (ActiveScreenNumber == 2)
                     {
                         switch (SelectedItemOnScreen)
                         {

@@ -11,33 +11,20 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Media;
-using Microsoft.Xna.Framework.Net;
-using Microsoft.Xna.Framework.Storage;
 using DPSF;
 using DPSF.ParticleSystems;
-using EasyStorage;
 
 // User generated referebce to SunBurn
 using SynapseGaming.LightingSystem.Core;
-using SynapseGaming.LightingSystem.Effects;
 using SynapseGaming.LightingSystem.Lights;
 using SynapseGaming.LightingSystem.Rendering;
-using SynapseGaming.LightingSystem.Shadows;
+using Zombominous;
 
 //user generated
-using QualeNix.Code.DataTypes;
 
 // User generated reference to physics
-using SynapseGaming.LightingSystem.Physics;
-using BEPUphysics;
-using BEPUphysics.Collidables;
-using BEPUphysics.BroadPhaseEntries;
-using BEPUphysics.CollisionRuleManagement;
-using BEPUphysics.Character;
-using SynapseGaming.LightingSystem.Editor;
 
 //User generated avatar properties
-using AvatarCustomAnimation;
 #endregion
 namespace QualeNix
 {

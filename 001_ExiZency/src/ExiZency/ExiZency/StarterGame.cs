@@ -8,20 +8,12 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 
 using SynapseGaming.LightingSystem.Core;
-using SynapseGaming.LightingSystem.Effects;
-using SynapseGaming.LightingSystem.Editor;
-using SynapseGaming.LightingSystem.Effects.Scene;
-using SynapseGaming.LightingSystem.Effects.Deferred;
 using SynapseGaming.LightingSystem.Lights;
-using SynapseGaming.LightingSystem.Postprocess;
 using SynapseGaming.LightingSystem.Rendering;
-using SynapseGaming.LightingSystem.Shadows;
-using SynapseGaming.LightingSystem.Threading;
+using Zombominous;
 
-using SynapseGaming.LightingSystem.SampleCode.Utilities;
 
 //Physics
-using SynapseGaming.LightingSystem.Physics;
 
 using SgMotion;
 
@@ -197,7 +189,7 @@ namespace QualeNix
             Model ZShield = Content.Load<Model>("Models/ZShockModel/electric_shok_1");
             for (int i = 0; i < 20; i++)
             {
-                Zombie z = new Zombie();
+                Zombominous.Zombie z = new Zombominous.Zombie();
                 z.body = new AnimationGO(modelZombie) {scale = new Vector3(1.4f,1.4f,1.4f) };
                 z.body.position = new Vector3(-100,0,0) + i * new Vector3(0, 0, 5);
                 sceneInterface.ObjectManager.Submit(z.body.AnimationSceneObject);

@@ -5,30 +5,12 @@ using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using Microsoft.Xna.Framework.Storage;
-using XNAnimation;
-using XNAnimation.Controllers;
-using XNAnimation.Effects;
 using SynapseGaming.LightingSystem;
 using SynapseGaming.LightingSystem.Core;
-using SynapseGaming.LightingSystem.Editing;
-using SynapseGaming.LightingSystem.Effects;
-using SynapseGaming.LightingSystem.Effects.Passes;
 using SynapseGaming.LightingSystem.Lights;
 using SynapseGaming.LightingSystem.Rendering;
-using SynapseGaming.XNA.PhysicsWrapper;
-using SynapseGaming.XNA.PhysicsWrapper.Models;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
-using DPSFXbox360.Data;
-using DPSFXbox360.Effects;
-using DPSFXbox360.Emitters;
-using DPSFXbox360.Growers;
-using DPSFXbox360.Initializers;
-using DPSFXbox360.Modifiers;
-using DPSFXbox360.Recyclers;
-using DPSFXbox360.Renderers;
-using DPSFXbox360.TextureMap;
 
 namespace QualeNix
 {
@@ -175,7 +157,7 @@ namespace QualeNix
                         }
                     }
 
-                    if (ActiveScreenNumber == 2)
+                    else if (ActiveScreenNumber == 2)
                     {
                         switch (SelectedItemOnScreen)
                         {

@@ -6,19 +6,9 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Media;
-using XnaSunburnHelperMethods;
 using SynapseGaming.LightingSystem.Core;
-using SynapseGaming.LightingSystem.Editor;
-using XnaSunburnHelperMethods.EditorToGame;
-using SynapseGaming.LightingSystem.Effects.Passes;
 using SynapseGaming.LightingSystem.Rendering;
-using SynapseGaming.LightingSystem.Editor.Serializer;
-using SynapseGaming.LightingSystem.Core.Serialization;
-using SynapseGaming.LightingSystem.Core.Modelling;
-using SynapseGaming.LightingSystem.Helpers;
 using System.Xml.Serialization;
-using SynapseGaming.LightingSystem.Physics;
-using SynapseGaming.LightingSystem.Culling;
 
 namespace QualeNix
 {

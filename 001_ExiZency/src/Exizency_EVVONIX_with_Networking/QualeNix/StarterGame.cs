@@ -63,9 +63,15 @@ MainMenuSystem.MenuScreenList[1].lstMenuItems[3].IsLocked = false;
 
 MainMenuSystem.MenuScreenList[2].NoNextScreenPresent = false;
 MainMenuSystem.MenuScreenList[2].AddMenuItem("Normal", 100, 1);
+MainMenuSystem.MenuScreenList[2].lstMenuItems[0].ItemTexure = Content.Load<Texture2D>("Textures/Menu/Buttons/MenuButtonsNew/play");
+MainMenuSystem.MenuScreenList[2].lstMenuItems[0].ItemTextureSel = Content.Load<Texture2D>("Textures/Menu/Buttons/MenuButtonsNew/play_sel");
+MainMenuSystem.MenuScreenList[2].lstMenuItems[0].position = new Vector2(500.0f, 250.0f);
 MainMenuSystem.MenuScreenList[2].lstMenuItems[0].IsLocked = false;
 
 MainMenuSystem.MenuScreenList[2].AddMenuItem("Expert", 100, 1);
+MainMenuSystem.MenuScreenList[2].lstMenuItems[1].ItemTexure = Content.Load<Texture2D>("Textures/Menu/Buttons/MenuButtons/survival_2");
+MainMenuSystem.MenuScreenList[2].lstMenuItems[1].ItemTextureSel = Content.Load<Texture2D>("Textures/Menu/Buttons/MenuButtons/survival_2");
+MainMenuSystem.MenuScreenList[2].lstMenuItems[1].position = new Vector2(500.0f, 380.0f);
 MainMenuSystem.MenuScreenList[2].lstMenuItems[1].IsLocked = false;
 
 MainMenuSystem.MenuScreenList[3].NoNextScreenPresent = false;
@@ -211,7 +217,7 @@ SceneEnv.IsGameModeNPauseMenuLoaded = true;
 #region ShoppingScreenItemsLoad
 public void LoadShoppingScreenItems()
 {
-for(int i=0;i < 6;i++)
+for(int i=0;i < 5;i++)
 {
 	shoppingItem = new ShoppingItem(i);
 	switch(i)

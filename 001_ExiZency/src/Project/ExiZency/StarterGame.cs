@@ -7,11 +7,10 @@ using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using SynapseGaming.LightingSystem.Core;
-using SynapseGaming.LightingSystem.Shadows;
 using SynapseGaming.LightingSystem.Rendering;
-using SynapseGaming.LightingSystem.Editor;
 using SynapseGaming.LightingSystem.Lights;
 using CustomAvatarAnimation;
+using Zombominous;
 
 
 namespace QualeNix
@@ -30,6 +29,12 @@ namespace QualeNix
             InGame,
             LevelEnded,
             Shop
+        }
+        // the Normal/Expert items of the game-mode screen set it (Game1.cs)
+        public enum GameTheme
+        {
+            Normal,
+            Expert
         }
         private void AddAvatar()
         {
@@ -160,7 +165,7 @@ namespace QualeNix
         {
             bool isLoop = false;
 
-            if(currentType == AnimationType.Idle || currentType == AnimationType.GunRun || currentType == AnimationType.Climb || currentType == AnimationType.CraneIdle)
+            if(currentType == AnimationType.GunIdle || currentType == AnimationType.GunRun || currentType == AnimationType.Climb || currentType == AnimationType.CraneIdle)
                 isLoop = true;
 
             if (avatarObject != null)
@@ -348,7 +353,8 @@ namespace QualeNix
                 MainMenuSystem.MenuScreenList[1].lstMenuItems[1].position = new Vector2(500, 300);
                 MainMenuSystem.MenuScreenList[1].lstMenuItems[2].position = new Vector2(500, 400);
                 MainMenuSystem.MenuScreenList[1].lstMenuItems[3].position = new Vector2(500, 500);
-                MainMenuSystem.MenuScreenList[1].RemoveMenuItem(4);
+                if (executeOne) // the trial branch added "Unlock"
+                    MainMenuSystem.MenuScreenList[1].RemoveMenuItem(4);
                 SelectedItemOnScreen = 0;
                 GameModeSelectScreen.lstMenuItems[0].IsLocked = false;
                 GameModeSelectScreen.lstMenuItems[1].IsLocked = false;
@@ -388,7 +394,7 @@ namespace QualeNix
             {
                 if (IsAsset1Loaded)
                 {
-                    MediaPlayer.Play(Engine.GameSound.mBackgroundMusic);
+                    MediaPlayer.Play(Engine.GameSound.BackGroundSong);
                     gameHasControl = true;
                 }
             }
@@ -628,7 +634,7 @@ namespace QualeNix
                 CopyFromToArray(SceneEnv.NoOfHeliZMansPerLevel3, SceneEnv.NoOfHeliZMansPerLevel);
                 CopyFromToArray(SceneEnv.NoOfRoofZMansPerLevel3, SceneEnv.NoOfRoofZMansPerLevel);
                 CopyFromToArray(SceneEnv.NoOfSlidingZMansPerLevel3, SceneEnv.NoOfSlidingZMansPerLevel);
-                if (SceneEnv.IsAssaultModeContinuing)
+                if (SceneEnv.IsOutbreakModeContinuing)
                 {
                     CopyFromContParameters(3);
                 }
@@ -702,7 +708,7 @@ namespace QualeNix
             SceneEnv.NoOfWhackBobsPresent = SceneEnv.ContNoOfEBombsPurchased[localGMNumber];
             SceneEnv.NoOfGreaseBobsPresent = SceneEnv.ContNoOfJBombsPurchased[localGMNumber];
             SceneEnv.BloodSplatterCount = SceneEnv.ContBloodCount[localGMNumber];
-            SceneEnv.lstShoppingItems[5].IsBought = SceneEnv.ContRocketLauncherPurchased[localGMNumber];
+            SceneEnv.lstShoppingItems[4].IsBought = SceneEnv.ContRocketLauncherPurchased[localGMNumber];
             if (SceneEnv.lstShoppingItems[4].IsBought)
             {
                 SceneEnv.NoOfMissilesPresent = SceneEnv.ContRocketLauncherRockets[localGMNumber];

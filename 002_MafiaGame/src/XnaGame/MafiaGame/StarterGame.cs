@@ -7,6 +7,8 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
 
 
+using QualeNix;
+
 namespace Zombominous
 {
     public partial class StarterGame : Microsoft.Xna.Framework.Game

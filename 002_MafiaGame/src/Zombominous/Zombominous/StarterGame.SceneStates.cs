@@ -7,6 +7,8 @@ using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Media;
 
+using QualeNix;
+
 namespace Zombominous
 {
     /// <summary>
@@ -17,9 +19,6 @@ namespace Zombominous
         #region Loading and Related
 
         //Define data for level to be drawn
-        private string threadMessage = "";
-        private Vector2 loadingTextVec;
-        float rotationAngle = 0.0f;
         //Draw while loading a level
         private void DrawLoadingScreen()
         {

@@ -15,12 +15,7 @@ using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using SynapseGaming.LightingSystem.Core;
-using SynapseGaming.LightingSystem.Effects;
-using SynapseGaming.LightingSystem.Effects.Deferred;
 using SynapseGaming.LightingSystem.Rendering;
-using SynapseGaming.LightingSystem.Animation;
-using SynapseGaming.LightingSystem.Editor.UndoRedo;
-using SynapseGaming.LightingSystem.Effects.Forward;
 #endregion
 
 namespace QualeNix
@@ -30,15 +25,6 @@ namespace QualeNix
     /// </summary>
     public partial class StarterGame : Game
     {
-        //An enum to determine game pause condition
-
-        enum GamePlayState
-        { 
-            Menu,
-            MainGame,
-            PauseGame
-        }
-
         // used to handle fire condition for pistol gun per game tick
 
         private void Fire()

@@ -3,8 +3,6 @@ using System;
 using System.Collections.Generic;
 
 using SynapseGaming.LightingSystem.Core;
-using SynapseGaming.LightingSystem.Effects;
-using SynapseGaming.LightingSystem.Handlers;
 using SynapseGaming.LightingSystem.Lights;
 using SynapseGaming.LightingSystem.Rendering;
 
@@ -22,9 +20,10 @@ using Microsoft.Xna.Framework.Media;
 
 using CustomAvatarAnimation;
 
-using ErrorCheck;
 
 #endregion
+
+using QualeNix;
 
 namespace Zombominous
 {    
@@ -92,6 +91,13 @@ namespace Zombominous
             SceneEnv.ambientLight1.Name = "AmbietLight1";
 
             sceneInterface.LightManager.Submit(SceneEnv.ambientLight1);
+
+            // the 12 central spot lights that SceneEnv.PositionLights places
+            for (int i = 0; i < 12; i++)
+            {
+                SceneEnv.lstCentralLights.Add(new SpotLight());
+                sceneInterface.LightManager.Submit(SceneEnv.lstCentralLights[i]);
+            }
         }
 
         /// <summary>
@@ -258,7 +264,7 @@ namespace Zombominous
         /// <param name="gameTime"></param>
         void UpdateAvatar(GameTime gameTime)
         {
-            Boolean blnSingleAnim = currentType == AnimationType.Idle || currentType == AnimationType.GunRun || currentType == AnimationType.Climb || currentType == AnimationType.CraneIdle;
+            Boolean blnSingleAnim = currentType == AnimationType.GunIdle || currentType == AnimationType.GunRun || currentType == AnimationType.Climb || currentType == AnimationType.CraneIdle;
 
             if (avatarObject != null)
             {
@@ -488,7 +494,7 @@ namespace Zombominous
                 MainMenuSystem.MenuScreenList[1].lstMenuItems[3].position = new Vector2(300, 500);
 
 
-                MainMenuSystem.MenuScreenList[1].RemoveMenuItem(4);
+                if (executeOne) MainMenuSystem.MenuScreenList[1].RemoveMenuItem(4);
                 SelectedItemOnScreen = 0;
                 executeTwo = true;
             }
@@ -561,7 +567,7 @@ namespace Zombominous
             //Checking and adding the background music at the beginning
             if (gameState == GamePlayState.MainGame & MediaPlayer.GameHasControl && gameHasControl == false)
             {
-                MediaPlayer.Play(Engine.GameSound.mBackgroundMusic);
+                MediaPlayer.Play(Engine.GameSound.BackGroundSong);
                 gameHasControl = true;
             }
 
@@ -681,6 +687,8 @@ namespace Zombominous
                             //Zombie Update
                             for (int i = 0; i < SceneEnv.lstZombies.Count; i++)
                             {
+                                // spawn: a zombie that is gone comes back while the level still wants more
+                                if (SceneEnv.lstZombies[i].state == ZombieState.None) SceneEnv.lstZombies[i].ReGenerateThisZombie();
                                 SceneEnv.lstZombies[i].Update();
                             }
 

@@ -1,16 +1,7 @@
 #region References
 using System;
 
-using QualeNix.HeroAndVillains;
-using Battle.Weapons;
-using Battle.Weapons.Guns;
-using Battle.Weapon;
 
-using XNAnimation.Controllers;
-using XNAnimation.Engine;
-using XNAnimation.Effects;
-using XNAnimation;
-using XNAnimation.Collision;
 
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;

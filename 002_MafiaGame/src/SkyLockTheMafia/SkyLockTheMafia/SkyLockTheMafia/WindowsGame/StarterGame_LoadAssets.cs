@@ -4,26 +4,12 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Storage;
 using XACT = Microsoft.Xna.Framework.Audio;
 using SynapseGaming.LightingSystem.Core;
 using SynapseGaming.LightingSystem.Lights;
-using SynapseGaming.LightingSystem.Editor;
-using SynapseGaming.LightingSystem.Effects.Renderers;
-using SynapseGaming.LightingSystem.Effects;
-using SynapseGaming.LightingSystem.Effects.Techniques;
-using SynapseGaming.LightingSystem.Effects.Misc;
-using SynapseGaming.LightingSystem.Effects.Passes;
 using SynapseGaming.LightingSystem.Rendering;
-using SynapseGaming.LightingSystem.ExampleUtility;
-using SynapseGaming.LightingSystem.Fusion;
-using SynapseGaming.LightingSystem.Posteffects;
-using SynapseGaming.LightingSystem.PostEffects;
-using SynapseGaming.LightingSystem.PostEffects.Effects;
-using SynapseGaming.LightingSystem.Shadows;
-using SynapseGaming.LightingSystem.Data;
-using SynapseGaming.LightingSystem.Utility;
-using SynapseGaming.LightingSystem.Serialization;
+
+using QualeNix;
 
 namespace Zombominous
 {

@@ -1,0 +1,14 @@
+namespace QualeNix
+{
+    // ExiZency's start
+    static class Program
+    {
+        static void Main()
+        {
+            using (StarterGame game = new StarterGame())
+            {
+                game.Run();
+            }
+        }
+    }
+}
