@@ -6,6 +6,8 @@ using SgMotion;
 using SynapseGaming.LightingSystem.Core;
 using Xunit;
 
+// Engine.globalUpdateTime is shared with the other tests that drive the game clock
+[Collection("Game")]
 public class AnimationGOTests
 {
     static AnimationGO MakeZombie()

@@ -74,6 +74,8 @@ public class ContentTests
     {
         var cues = Find(@"(?:SoundName\s*[!=]?=\s*|(?:PlayCue|GetCue)\(\s*)""(\w+)""").Select(c => c[0]).ToList();
         Assert.Contains("change_weapon", cues);
+        // the Game of the test before may have shut the sound down
+        World.ReviveAudio();
         using AudioEngine engine = new AudioEngine(@"Content\Audio\gameAudio.xgs");
         using WaveBank waves = new WaveBank(engine, @"Content\Audio\Wave Bank.xwb");
         using SoundBank sounds = new SoundBank(engine, @"Content\Audio\Sound Bank.xsb");
