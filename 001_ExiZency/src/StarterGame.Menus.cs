@@ -5,7 +5,7 @@ using Microsoft.Xna.Framework.Media;
 
 namespace QualeNix
 {
-    // The menu returns that Update (trial expired, game over) and the pause menu (Back to menu) call
+    // ExiZency's returns to the menu (trial expired, game over, pause menu) and in-game pause checks, called by Update and Game1.cs
     public partial class StarterGame
     {
         // Back to the attract screen; the next Play chooses a mode again and starts a new game at level 1
@@ -40,10 +40,10 @@ namespace QualeNix
             Guide.EndShowMessageBox(result);
         }
 
-        // In game: the locked pad unplugged pauses the game
+        // In game: the pad locked at the attract screen (SelectGamePadDevice), once unplugged, pauses the game
         void CheckControllerConnected()
         {
-            if (Engine.gamePadDevice != null && !Engine.gamePadDevice.IsConnected)
+            if (Engine.LockGamePaddevice && !Engine.gamePadDevice.IsConnected)
             {
                 gameState = GamePlayState.PauseGame;
                 MediaPlayer.Pause();

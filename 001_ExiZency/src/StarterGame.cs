@@ -1,16 +1,7 @@
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Audio;
-using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
-using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Media;
 using SynapseGaming.LightingSystem.Core;
-using SynapseGaming.LightingSystem.Lights;
-using SynapseGaming.LightingSystem.Rendering;
 using Zombominous;
-using SgMotion;
-using GameComponent = Microsoft.Xna.Framework.GameComponent;
 using SkinnedModel = SgMotion.SkinnedModel;
 
 namespace QualeNix

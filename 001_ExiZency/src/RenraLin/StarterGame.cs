@@ -1,15 +1,6 @@
-using System.IO.Compression;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Audio;
-using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
-using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Media;
 using SynapseGaming.LightingSystem.Core;
-using SynapseGaming.LightingSystem.Rendering;
-using SynapseGaming.LightingSystem;
-using SynapseGaming.LightingSystem.Lights;
 using Zombominous;
 
 namespace QualeNix

@@ -13,9 +13,6 @@
 
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.IO;
-using System.IO.IsolatedStorage;
 
 #endregion
 
@@ -26,8 +23,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.GamerServices;
-using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Media;
 
 #endregion
@@ -35,18 +30,14 @@ using Microsoft.Xna.Framework.Media;
 
 #region Using Custom Libraries
 
-using System.Collections;
 using SynapseGaming.LightingSystem.Core;
 using SynapseGaming.LightingSystem.Lights;
 using SynapseGaming.LightingSystem.Rendering;
-
-using QualeNix;
 using Zombominous;
 
 #endregion
 
 #region ParticleEngine
-using System.Xml.Serialization;
 #endregion
 
 #endregion
