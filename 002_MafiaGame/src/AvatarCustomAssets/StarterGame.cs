@@ -1,17 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Audio;
-using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.GamerServices;
-using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Media;
-using SynapseGaming.LightingSystem.Rendering;
-using SynapseGaming.LightingSystem.Lights;
-using SynapseGaming.LightingSystem.Core;
-using DPSF;
-using System.Collections;
 
 using QualeNix;
 
