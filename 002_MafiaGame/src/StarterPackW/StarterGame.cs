@@ -511,6 +511,7 @@ namespace Zombominous
             gameState = StarterGame.GamePlayState.Menu;
             Engine.LockGamePaddevice = false;
             IsMusicVolumeReachedPeak = false;
+            gameHasControl = false;/*the song starts again with the next game*/
             SceneEnv.SettingCurrentScriptSceneIndex = false;
             SceneEnv.IsControlScreenToBeDrawn = false;
             SceneEnv.PlayerHealth = moveScale;/*Player health goes to normal*/
