@@ -6,6 +6,7 @@ using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using QualeNix;
+using SynapseGaming.LightingSystem.Core;
 using Xunit;
 using static QualeNix.StarterGame;
 using StarterGame = QualeNix.StarterGame;
@@ -19,11 +20,12 @@ public class ExiZencyTests : IDisposable
     const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
     readonly StarterGame game;
     readonly InputState input;
+    Pad pad;
     TimeSpan now = TimeSpan.FromSeconds(1);
 
     public ExiZencyTests()
     {
-        foreach (Type type in new[] { typeof(SceneEnv), typeof(Engine) })
+        foreach (Type type in new[] { typeof(SceneEnv), typeof(Engine), typeof(Camera) })
         {
             foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
                 field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
@@ -43,6 +45,7 @@ public class ExiZencyTests : IDisposable
     public void Dispose()
     {
         Guide.SimulateTrialMode = true;
+        pad?.Dispose();
         game.Dispose();
         RegisterReaders();
     }
@@ -404,5 +407,144 @@ public class ExiZencyTests : IDisposable
         SceneEnv.currentLevel = 4;
         game.RunOneFrame();
         Assert.Equal((GamePlayState.Menu, 0, false), (State, SceneEnv.currentLevel, SceneEnv.IsGameModeSelected));
+    }
+
+    // A level of the mode given begun once the assets are loaded (as any play after the first): LevelStart loads its
+    // textures and Draw resets the level, then Draw places the player; the teaching and countdown over, a pad on player one
+    void Play(int mode)
+    {
+        LoadAll();
+        SceneEnv.CurrentGameModeNumber = mode;
+        SceneEnv.IsGameModeSelected = SceneEnv.LevelScriptSceneDone = SceneEnv.IsLoadingVariousAssetsDone = SceneEnv.GameStartSplashScreen = true;
+        Set("gameState", GamePlayState.MainGame);
+        game.RunOneFrame();
+        Set("gameSubState", GameMainGameSubState.InGame);
+        game.RunOneFrame();
+        SceneEnv.IsTeachingToPlayerDone = SceneEnv.Is123GoDone = true;
+        pad = new Pad();
+    }
+
+    // Frames of play with the pad held so, each a 60th of a second after the last (the dispatcher frees finished sounds as Game's loop does)
+    void Frames(int count, Buttons buttons = 0, float leftX = 0, float leftY = 0, float rightX = 0, float rightY = 0)
+    {
+        pad.Hold(buttons, leftX, leftY, rightX, rightY);
+        for (int i = 0; i < count; i++)
+        {
+            Tick();
+            FrameworkDispatcher.Update();
+            Call("UpdatePerGameSubStates", Engine.globalUpdateTime);
+        }
+    }
+
+    [Fact]
+    public void LeftStickOrbitsTheTowerAndClimbsIt()
+    {
+        Play(0);
+        Frames(1, leftX: 1);
+        float angle = Get<float>("cameraRotAngle"), y = Engine.playerPosition.Y;
+        Frames(60, leftX: 1);
+        Assert.Equal(angle - 60 * 0.0035f, Get<float>("cameraRotAngle"), 3);
+        Assert.Equal(400, new Vector2(Engine.playerPosition.X, Engine.playerPosition.Z).Length(), 1);
+        Frames(30, leftY: 1);
+        Assert.Equal(y + 30 * 0.75f, Engine.playerPosition.Y, 2);
+    }
+
+    [Fact]
+    public void RightStickTurnsAndTiltsTheAimAndInvertYTurnsTheTilt()
+    {
+        Play(0);
+        Frames(10, rightX: 1, rightY: 1);
+        Assert.NotEqual(0, Engine.playerRotation.Y);
+        Assert.Equal(10 * 0.008f, Engine.aimRotation.X, 3);
+        Engine.InvertY = true;
+        Frames(100, rightY: 1);
+        Assert.Equal(-0.4f, Engine.aimRotation.X);
+    }
+
+    [Fact]
+    public void RightShoulderZoomsInToTheHighestZoomLeftOutAndZoomSwapSwapsThem()
+    {
+        Play(0);
+        Frames(100, Buttons.RightShoulder);
+        Assert.Equal(Camera.HighestZoom, Camera.FOV);
+        Frames(1, Buttons.LeftShoulder);
+        Assert.Equal(Camera.HighestZoom + 0.5f, Camera.FOV);
+        SceneEnv.IsZoomSwapOn = true;
+        Frames(10, Buttons.RightShoulder);
+        Assert.Equal(Camera.HighestZoom + 5.5f, Camera.FOV);
+    }
+
+    [Fact]
+    public void TriggerFiresTheGunAndOnceBoughtTheDPadTakesTheBazookaWhoseTriggerFiresRockets()
+    {
+        Play(0);
+        int bullets = SceneEnv.pistolGun.totalBullets;
+        Frames(2, Buttons.RightTrigger | Buttons.DPadRight); // the next frame fires what a frame's trigger asked for
+        Assert.Equal((bullets - 3, false), (SceneEnv.pistolGun.totalBullets, SceneEnv.IsHavingBazooka));
+        SceneEnv.lstShoppingItems[4].IsBought = true;
+        int missiles = SceneEnv.NoOfMissilesPresent = 5;
+        Frames(1);
+        Frames(1, Buttons.DPadLeft);
+        Assert.Equal((true, "change_weapon"), (SceneEnv.IsHavingBazooka, LastSound));
+        Frames(1);
+        Frames(2, Buttons.RightTrigger);
+        Assert.Equal((missiles - 1, bullets - 3), (SceneEnv.NoOfMissilesPresent, SceneEnv.pistolGun.totalBullets));
+    }
+
+    [Fact]
+    public void XYAndBThrowAnElectricAFreezeAndAGreaseBomb()
+    {
+        Play(0);
+        SceneEnv.NoOfElectricBobsPresent = SceneEnv.NoOfWhackBobsPresent = SceneEnv.NoOfGreaseBobsPresent = 5;
+        Frames(2, Buttons.X | Buttons.Y | Buttons.B);
+        Assert.Equal((4, 4, 4), (SceneEnv.NoOfElectricBobsPresent, SceneEnv.NoOfWhackBobsPresent, SceneEnv.NoOfGreaseBobsPresent));
+        // facing the tower: the electric and freeze bombs burst on it, the grease bomb flies on
+        Assert.Equal((true, true, 1), (SceneEnv.IsElectricBobCollWithPlane, SceneEnv.IsWhackBobCollWithPlane, SceneEnv.lstGreaseBobBullets.Count(b => b.IsActive)));
+    }
+
+    [Theory]
+    [InlineData(0, "roof gunmen, rope-men")] // Raid
+    [InlineData(1, "paratroopers, runners, barrels")] // Seize
+    [InlineData(2, "helicopters")] // Assault
+    [InlineData(3, "roof gunmen, rope-men, paratroopers, runners")] // Outbreak
+    public void TheModesEnemiesComeDuringPlayAndParatroopersLandAsRunners(int mode, string enemies)
+    {
+        Play(mode);
+        var kinds = new (string name, Func<bool> shown)[]
+        {
+            ("roof gunmen", () => SceneEnv.lstRoofZombs.Any(z => z.roofZ.body.Visibility != ObjectVisibility.None)),
+            ("rope-men", () => SceneEnv.lstSlidingZombs.Any(z => z.slidingZ.body.Visibility != ObjectVisibility.None)),
+            ("paratroopers", () => SceneEnv.lstHeliZMans.Any(z => z.heliZ.body.Visibility != ObjectVisibility.None)),
+            ("runners", () => SceneEnv.lstRunZombies.Any(z => z.state == RunZombieState.Walk && z.body.AnimationSceneObject.Visibility != ObjectVisibility.None)),
+            ("helicopters", () => SceneEnv.lstHelis.Any(h => h.IsAlive)),
+            ("barrels", () => SceneEnv.lstHeliBarrels.Any(b => b.Barrel.body.Visibility != ObjectVisibility.None)),
+        };
+        bool[] seen = new bool[kinds.Length];
+        for (int second = 0; second < 60; second++) // the slowest paratrooper lands in about 40 s
+        {
+            SceneEnv.PlayerHealth = 100; // kept alive
+            Frames(60);
+            for (int k = 0; k < kinds.Length; k++)
+                seen[k] |= kinds[k].shown();
+        }
+        Assert.Equal(enemies, string.Join(", ", kinds.Where((k, i) => seen[i]).Select(k => k.name)));
+    }
+
+    [Fact]
+    public void HudDrawsHealthMoneyAmmoMilitantsAParatrooperWarningAndAKillsScore()
+    {
+        Play(3);
+        SceneEnv.lstRoofZombs.First(z => z.roofZ.body.Visibility != ObjectVisibility.None).IsHurt = true; // shot: it falls for 2 s
+        for (int i = 0; i < 60 && !SceneEnv.IsHeliZManCloseBy; i++)
+        {
+            SceneEnv.PlayerHealth = 100;
+            Frames(30);
+        }
+        float scale = SceneEnv.showScoreScale;
+        game.RunOneFrame(); // Update, then Draw with the HUD
+        Assert.True(SceneEnv.IsHeliZManCloseBy);
+        Assert.Equal(("50", scale + 0.1f), (SceneEnv.scoreString, SceneEnv.showScoreScale));
+        Assert.Equal((SceneEnv.PlayerHealth.ToString(), SceneEnv.BloodSplatterCount.ToString(), "2000"), (SceneEnv.StringPlayerHealth, SceneEnv.StringBloodSplatterCount, SceneEnv.StringNoOfBulletsLeft));
+        Assert.Equal(SceneEnv.GetAStringForGunMenFloor().ToString(), SceneEnv.StringCVLFLoorNumber);
     }
 }
