@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
@@ -17,7 +16,6 @@ using StarterGame = QualeNix.StarterGame;
 [Collection("Game")]
 public class ExiZencyTests : IDisposable
 {
-    const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
     readonly StarterGame game;
     readonly InputState input;
     Pad pad;
@@ -25,18 +23,9 @@ public class ExiZencyTests : IDisposable
 
     public ExiZencyTests()
     {
-        foreach (Type type in new[] { typeof(SceneEnv), typeof(Engine), typeof(Camera) })
-        {
-            foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
-                field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
-            var init = new System.Reflection.Emit.DynamicMethod("init", null, Type.EmptyTypes, type, true);
-            var il = init.GetILGenerator();
-            il.Emit(System.Reflection.Emit.OpCodes.Call, type.TypeInitializer);
-            il.Emit(System.Reflection.Emit.OpCodes.Ret);
-            init.Invoke(null, null);
-        }
+        Fresh.Statics(typeof(SceneEnv), typeof(Engine), typeof(Camera));
         World.ReviveAudio();
-        RegisterReaders();
+        Fresh.Readers();
         game = new StarterGame();
         game.RunOneFrame();
         input = Get<InputState>("input");
@@ -47,22 +36,14 @@ public class ExiZencyTests : IDisposable
         Guide.SimulateTrialMode = true;
         pad?.Dispose();
         game.Dispose();
-        RegisterReaders();
+        Fresh.Readers();
     }
 
-    // Disposing a Game clears MonoGame's content readers: the stand-ins' again, as their module initializers add them
-    static void RegisterReaders()
-    {
-        foreach (MethodInfo register in typeof(StarterGame).Assembly.GetTypes().SelectMany(t => t.GetMethods(BindingFlags.Static | BindingFlags.NonPublic))
-            .Where(m => m.IsDefined(typeof(System.Runtime.CompilerServices.ModuleInitializerAttribute))))
-            register.Invoke(null, null);
-    }
+    T Get<T>(string field) => game.Get<T>(field);
 
-    T Get<T>(string field) => (T)typeof(StarterGame).GetField(field, Any).GetValue(game);
+    void Set(string field, object value) => game.Set(field, value);
 
-    void Set(string field, object value) => typeof(StarterGame).GetField(field, Any).SetValue(game, value);
-
-    object Call(string method, params object[] args) => typeof(StarterGame).GetMethod(method, Any).Invoke(game, BindingFlags.DoNotWrapExceptions, null, args, null);
+    object Call(string method, params object[] args) => game.Call(method, args);
 
     // Pad one presses the buttons (or the keyboard the keys) this frame, all up the frame before
     void Press(params Buttons[] buttons) => Press(new GamePadState(Vector2.Zero, Vector2.Zero, 0, 0, buttons));

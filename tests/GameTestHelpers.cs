@@ -1,5 +1,8 @@
 using System;
+using System.Linq;
 using System.Reflection;
+using System.Reflection.Emit;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
@@ -15,6 +18,32 @@ static class Private
 
     public static object Call(this object target, string method, params object[] args) =>
         target.GetType().GetMethod(method, Any).Invoke(target, BindingFlags.DoNotWrapExceptions, null, args, null);
+}
+
+// What a game test starts from and leaves behind
+static class Fresh
+{
+    // The types' statics as a new process has them: zero, then their initializers run again
+    public static void Statics(params Type[] types)
+    {
+        foreach (Type type in types)
+        {
+            foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
+                field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+            DynamicMethod init = new DynamicMethod("init", null, Type.EmptyTypes, type, true);
+            init.GetILGenerator().Emit(OpCodes.Call, type.TypeInitializer);
+            init.GetILGenerator().Emit(OpCodes.Ret);
+            init.Invoke(null, null);
+        }
+    }
+
+    // Disposing a Game clears MonoGame's content readers: the stand-ins' again, as their module initializers add them
+    public static void Readers()
+    {
+        foreach (MethodInfo register in typeof(QualeNix.SceneEnv).Assembly.GetTypes().SelectMany(t => t.GetMethods(BindingFlags.Static | BindingFlags.NonPublic))
+            .Where(m => m.IsDefined(typeof(ModuleInitializerAttribute))))
+            register.Invoke(null, null);
+    }
 }
 
 // A pad on player one: an SDL virtual controller in MonoGame's SDL, handed to GamePad as its event loop would

@@ -1,8 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
-using System.Reflection.Emit;
-using System.Runtime.CompilerServices;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
@@ -28,19 +25,10 @@ public class MafiaGameTests : IDisposable
 
     public MafiaGameTests()
     {
-        // SceneEnv's and Engine's statics as a new process has them: zero, then their initializers run again
-        foreach (Type type in new[] { typeof(SceneEnv), typeof(Engine) })
-        {
-            foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
-                field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
-            DynamicMethod init = new DynamicMethod("init", null, Type.EmptyTypes, type, true);
-            init.GetILGenerator().Emit(OpCodes.Call, type.TypeInitializer);
-            init.GetILGenerator().Emit(OpCodes.Ret);
-            init.Invoke(null, null);
-        }
+        Fresh.Statics(typeof(SceneEnv), typeof(Engine));
         Array.Clear(Gamer.SignedInGamers.Get<Array>("gamers"));
         World.ReviveAudio();
-        RegisterReaders();
+        Fresh.Readers();
         game = new StarterGame();
         game.RunOneFrame();
         pad = new Pad();
@@ -52,15 +40,7 @@ public class MafiaGameTests : IDisposable
         Guide.SimulateTrialMode = true;
         pad.Dispose();
         game.Dispose();
-        RegisterReaders();
-    }
-
-    // Disposing a Game clears MonoGame's content readers: the stand-ins' again, as their module initializers add them
-    static void RegisterReaders()
-    {
-        foreach (MethodInfo register in typeof(StarterGame).Assembly.GetTypes().SelectMany(t => t.GetMethods(BindingFlags.Static | BindingFlags.NonPublic))
-            .Where(m => m.IsDefined(typeof(ModuleInitializerAttribute))))
-            register.Invoke(null, null);
+        Fresh.Readers();
     }
 
     // Pad one presses the buttons (or the keyboard the keys), all up the frame before, and the handler reads them
