@@ -203,6 +203,21 @@ public class MafiaGameTests : IDisposable
     }
 
     [Fact]
+    public void TheFrameInWhichXSkipsTheTutorialDrawsThePlay()
+    {
+        Engine.LockGamePaddevice = true;
+        Engine.gamePadDevice = game.Get<GamepadDevice>("gamePadDevice1");
+        Menu(2, 0, Buttons.A);
+        game.Set("gameSubState", GameMainGameSubState.InGame);
+        game.RunOneFrame();
+        // one Update then its Draw, as a frame that catches up no time runs them
+        pad.Hold(Buttons.X);
+        game.Call("Update", Later(1 / 60.0));
+        game.Call("Draw", Later(0));
+        Assert.True(SceneEnv.LevelScriptSceneDone);
+    }
+
+    [Fact]
     public void TutorialSlidesWrapWithAAndBAndXSkips()
     {
         SceneEnv.currentScriptSceneTexIndex = 4;
@@ -281,15 +296,20 @@ public class MafiaGameTests : IDisposable
     }
 
     [Fact]
-    public void TriggerSwingsTheBatWithItsPower()
+    public void ThePowerBarRunsUpAndDownAndTheTriggerSwingsTheBatWithItsPower()
     {
         Play();
-        SceneEnv.PowerValue = 60;
+        float[] bar = Enumerable.Range(0, 90).Select(i => { Frame(0.1); return SceneEnv.PowerValue; }).ToArray();
+        Assert.Equal((100f, 0f), (bar.Max(), bar.SkipWhile(value => value < 100).Min()));
+
+        while (SceneEnv.PowerValue >= 35)
+            Frame(0.1);
         Press("UpdateHeroMovement", Buttons.RightTrigger);
-        Assert.Equal((true, true, 98, "bat_swing_1"), (SceneEnv.IsBatSwung, SceneEnv.IsItAPowerShot, SceneEnv.OverAllBatPower, LastSound));
-        SceneEnv.PowerValue = 0;
-        game.Call("UpdateHeroMovement");
-        Assert.Equal((false, 96), (SceneEnv.IsItAPowerShot, SceneEnv.OverAllBatPower));
+        Assert.Equal((true, false, 98, "bat_swing_1"), (SceneEnv.IsBatSwung, SceneEnv.IsItAPowerShot, SceneEnv.OverAllBatPower, LastSound));
+        while (SceneEnv.PowerValue < 50)
+            Frame(0.1);
+        Press("UpdateHeroMovement", Buttons.RightTrigger);
+        Assert.Equal((true, 96), (SceneEnv.IsItAPowerShot, SceneEnv.OverAllBatPower));
     }
 
     [Fact]

@@ -131,6 +131,11 @@ namespace Zombominous
             globalSpriteBatch.DrawString(menuFont, ((int)SceneEnv.PlayerHealth).ToString(), SceneEnv.heroHealthVec2, Color.White);
             globalSpriteBatch.Draw(SceneEnv.bloodSplatterTex, SceneEnv.bloodSplRect, Color.White);
             globalSpriteBatch.DrawString(menuFont, SceneEnv.BloodSplatterCount.ToString(), SceneEnv.bloodCountVec2, Color.White);
+            // the bat's power bar, filled to its value
+            rect = new Rectangle(64, 140, 200, 20);
+            globalSpriteBatch.Draw(SceneEnv.powerBak, rect, Color.White);
+            rect.Width = (int)(2 * SceneEnv.PowerValue);
+            globalSpriteBatch.Draw(SceneEnv.powerTex, rect, Color.White);
 
             if (SceneEnv.IsDialogueTexOn)
             {

@@ -247,7 +247,7 @@ namespace Zombominous
             for (int i = 0; i < 71; i++)
                 bonesWorldSpace.Add(Matrix.Identity);
             avatarWorld = Matrix.Identity;
-
+            PlayRandomIdle();
         }
 
         private void PrepareDeviceSettings(object sender, PreparingDeviceSettingsEventArgs e)
@@ -667,6 +667,14 @@ namespace Zombominous
                             //Vibration Control Playing
                             UpdateTheVibration();
 
+
+                            //up down power bar: the bat's power rises to 100 and falls back to 0
+                            if (powerValueCT.CheckTimeCounter(0.05f))
+                            {
+                                SceneEnv.PowerValue += IsPowerReachedHighValue ? -5f : 5f;
+                                if (SceneEnv.PowerValue >= 100f || SceneEnv.PowerValue <= 0f)
+                                    IsPowerReachedHighValue = !IsPowerReachedHighValue;
+                            }
 
                             //Update Hero Movement with Controls from XBOX Controller!!!
 
