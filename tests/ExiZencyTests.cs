@@ -418,6 +418,29 @@ public class ExiZencyTests : IDisposable
     }
 
     [Fact]
+    public void TheFirstLevelOfASessionStartsWithTheLoadedEnemiesHiddenAndTheRopeMenOnTheBuilding()
+    {
+        SceneEnv.IsGameModeSelected = true; // Raid
+        Set("gameState", GamePlayState.MainGame);
+        game.RunOneFrame(); // LevelStart's Draw sets the level's parameters before anything is loaded
+        Set("gameSubState", GameMainGameSubState.InGame);
+        SceneEnv.LevelScriptSceneDone = true;
+        while (!SceneEnv.IsLoadingVariousAssetsDone) // the loader's stages, one a second as Draw runs them
+        {
+            Tick(1);
+            Call("Draw", Engine.globalUpdateTime);
+        }
+        Assert.DoesNotContain(SceneEnv.lstHeliZMans, z => z.heliZ.body.Visibility != ObjectVisibility.None);
+
+        SceneEnv.IsTeachingToPlayerDone = SceneEnv.Is123GoDone = true;
+        pad = new Pad();
+        Frames(60);
+        Assert.Contains(SceneEnv.lstSlidingZombs, z => z.slidingZ.body.Visibility != ObjectVisibility.None);
+        Assert.DoesNotContain(SceneEnv.lstSlidingZombs, z => z.slidingZ.body.Visibility != ObjectVisibility.None && z.slidingZ.position == Vector3.Zero);
+        Assert.DoesNotContain(SceneEnv.lstRoofZombs, z => float.IsNaN(z.roofZBullet.position.X));
+    }
+
+    [Fact]
     public void LeftStickOrbitsTheTowerAndClimbsIt()
     {
         Play(0);

@@ -82,6 +82,8 @@ namespace QualeNix
                                         SceneEnv.IsLoadingVariousAssetsDone = true;
 
                                         SceneEnv.PositionBuildingsOutside();
+                                        // the enemies the loader made start the level hidden and reset
+                                        LevelStartParametersSet();
                                     }
                                 }
                               
