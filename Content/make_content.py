@@ -36,8 +36,9 @@ def xnb(name, readers, body, shared=0):
     path.write_bytes(b"XNBd\x05\x00" + i32(len(data) + 10) + data)
 
 
-def texture(name):  # 1x1 transparent, SurfaceFormat.Color
-    xnb(name, ["Texture2DReader"], s7(1) + i32(0) + i32(1) + i32(1) + i32(1) + i32(4) + bytes(4))
+def texture(name):  # 1x1 opaque black, SurfaceFormat.Color; ExiZency's hurt overlay, drawn over the play, transparent
+    pixel = bytes(4) if name == "Textures/General/blood_3" else bytes([0, 0, 0, 255])
+    xnb(name, ["Texture2DReader"], s7(1) + i32(0) + i32(1) + i32(1) + i32(1) + i32(4) + pixel)
 
 
 def model(name):  # one bone, one mesh: a unit cube with position, normal and texture coordinate, drawn by a BasicEffect
