@@ -13,14 +13,10 @@ namespace CustomAvatarAnimation
 {
     public class Keyframe
     {
-        public int Bone;
-        public TimeSpan Time;
-        public Matrix Transform;
     }
 
     public class ExpressionKeyframe
     {
-        public TimeSpan Time;
     }
 
     public class CustomAvatarAnimationData
@@ -55,20 +51,13 @@ namespace CustomAvatarAnimation
         // An avatar has 71 bones
         public const int BoneCount = 71;
 
-        public string Name;
-        public List<Keyframe> Keyframes;
-        public List<ExpressionKeyframe> ExpressionKeyframes;
-
         public TimeSpan Length { get; private set; }
         public TimeSpan CurrentPosition { get; set; }
         public ReadOnlyCollection<Matrix> BoneTransforms { get; private set; }
 
         public CustomAvatarAnimationPlayer(string name, TimeSpan length, List<Keyframe> keyframes, List<ExpressionKeyframe> expressionKeyframes)
         {
-            Name = name;
             Length = length;
-            Keyframes = keyframes;
-            ExpressionKeyframes = expressionKeyframes;
             Matrix[] bones = new Matrix[BoneCount];
             for (int i = 0; i < BoneCount; i++)
                 bones[i] = Matrix.Identity;

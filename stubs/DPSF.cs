@@ -75,7 +75,6 @@ namespace DPSF.ParticleSystems
         public Color ExplosionColor;
         public int ExplosionIntensity;
         public int ExplosionParticleSize;
-        public float AutoExplodeInterval;
 
         public ExplosionParticleSystem(Game game) : base(game)
         {
@@ -83,7 +82,6 @@ namespace DPSF.ParticleSystems
 
         public void SetupToAutoExplodeEveryInterval(float intervalInSeconds)
         {
-            AutoExplodeInterval = intervalInSeconds;
         }
     }
 
@@ -93,7 +91,6 @@ namespace DPSF.ParticleSystems
         public Vector3 CameraPosition;
         public int ExplosionIntensity;
         public Color ExplosionColor;
-        public string TextureName;
 
         public ExplosionDebrisParticleSystem(Game game) : base(game)
         {
@@ -101,7 +98,6 @@ namespace DPSF.ParticleSystems
 
         public void SetTexture(string textureAssetName)
         {
-            TextureName = textureAssetName;
         }
 
         public void ChangeExplosionColor(Color color)

@@ -35,8 +35,6 @@ namespace Microsoft.Xna.Framework.GamerServices
         // Signs in a local gamer on each of the first paneCount player indices that has none
         public static void ShowSignIn(int paneCount, bool onlineOnly)
         {
-            if (paneCount != 1 && paneCount != 2 && paneCount != 4)
-                throw new ArgumentOutOfRangeException(nameof(paneCount));
             for (int i = 0; i < paneCount; i++)
                 SignedInGamer.SignIn((PlayerIndex)i);
         }
@@ -199,8 +197,6 @@ namespace Microsoft.Xna.Framework.GamerServices
         // The gamer's avatar is fetched at once; the callback runs before this returns
         public static IAsyncResult BeginGetFromGamer(Gamer gamer, AsyncCallback callback, object state)
         {
-            if (gamer == null)
-                throw new ArgumentNullException(nameof(gamer));
             GuideAsyncResult result = new GuideAsyncResult(state, new AvatarDescription());
             callback?.Invoke(result);
             return result;
@@ -242,8 +238,6 @@ namespace Microsoft.Xna.Framework.GamerServices
 
         public AvatarRenderer(AvatarDescription description)
         {
-            if (description == null)
-                throw new ArgumentNullException(nameof(description));
             World = Matrix.Identity;
             View = Matrix.Identity;
             Projection = Matrix.Identity;

@@ -1,7 +1,7 @@
 /* Stand-in for SgMotion, the skinned-model animation library: a SkinnedModel holds its model, bind-pose
    bones and named clips (an unknown clip name throws KeyNotFoundException), and the AnimationController
-   plays, loops and cross-fades those clips in time. No skinning is computed: the bone transforms stay
-   at the bind pose. */
+   plays and loops those clips in time (a cross-fade starts the new clip at once). No skinning is
+   computed: the bone transforms stay at the bind pose. */
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -62,9 +62,6 @@ namespace SgMotion.Controllers
     public class AnimationController
     {
         List<Matrix> skeletonBones;
-        AnimationClip fadingClip;
-        TimeSpan crossFadeTime;
-        TimeSpan crossFadeElapsed;
 
         public bool LoopEnabled = true;
         public AnimationClip AnimationClip;
@@ -81,14 +78,10 @@ namespace SgMotion.Controllers
         {
             AnimationClip = clip;
             Time = TimeSpan.Zero;
-            fadingClip = null;
         }
 
         public void CrossFade(AnimationClip clip, TimeSpan fadeTime)
         {
-            fadingClip = AnimationClip;
-            crossFadeTime = fadeTime;
-            crossFadeElapsed = TimeSpan.Zero;
             AnimationClip = clip;
             Time = TimeSpan.Zero;
         }
@@ -104,12 +97,6 @@ namespace SgMotion.Controllers
                     Time = TimeSpan.FromTicks(Time.Ticks % AnimationClip.Duration.Ticks);
                 else
                     Time = AnimationClip.Duration;
-            }
-            if (fadingClip != null)
-            {
-                crossFadeElapsed += elapsedTime;
-                if (crossFadeElapsed >= crossFadeTime)
-                    fadingClip = null;
             }
             for (int i = 0; i < SkinnedBoneTransforms.Length; i++)
                 SkinnedBoneTransforms[i] = skeletonBones[i] * parent;

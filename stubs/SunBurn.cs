@@ -1,8 +1,7 @@
 /* Stand-in for SunBurn (SynapseGaming.LightingSystem), the lighting and rendering engine the games
    were built on. A renderer is not rebuilt here: scene objects keep what the games set on them
-   (World, Visibility, UpdateType, SkinBones), the SceneInterface's managers keep what the games
-   submit (so code and tests can see what is in the scene), and nothing is drawn. Only the members
-   the games call are here. */
+   (World, Visibility, UpdateType, SkinBones), the SceneInterface's managers take what the games
+   submit, and nothing is drawn. Only the members the games call are here. */
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
@@ -188,62 +187,41 @@ namespace SynapseGaming.LightingSystem.Core
         }
     }
 
-    // The engine console: keeps the messages (and their display seconds); shows nothing
+    // The engine console: shows nothing
     public static class SystemConsole
     {
-        public static readonly List<string> Messages = new List<string>();
-
         public static void AddMessage(string message, int seconds)
         {
-            Messages.Add(message);
         }
     }
 
-    // One frame's camera and settings, kept between Begin- and EndFrameRendering
+    // One frame's camera
     public class SceneState
     {
         public Matrix View = Matrix.Identity;
         public Matrix Projection = Matrix.Identity;
-        public GameTime GameTime;
-        public SceneEnvironment Environment;
-        public FrameBuffers FrameBuffers;
-        public bool InFrame;
 
         public void BeginFrameRendering(Matrix view, Matrix projection, GameTime gameTime,
             SceneEnvironment environment, FrameBuffers frameBuffers, bool renderingToScreen)
         {
             View = view;
             Projection = projection;
-            GameTime = gameTime;
-            Environment = environment;
-            FrameBuffers = frameBuffers;
-            InFrame = true;
         }
 
         public void EndFrameRendering()
         {
-            InFrame = false;
         }
     }
 
-    // A manager keeps what is submitted to it
+    // A manager takes what is submitted to it; nothing is drawn
     public class SubmittedList<T>
     {
-        public readonly List<T> Items = new List<T>();
-
         public void Submit(T item)
         {
-            Items.Add(item);
         }
 
         public void Remove(T item)
         {
-            Items.Remove(item);
-        }
-
-        public void Clear()
-        {
-            Items.Clear();
         }
     }
 
@@ -287,9 +265,6 @@ namespace SynapseGaming.LightingSystem.Core
         public RenderManager RenderManager;
         public SceneEditor Editor = new SceneEditor();
         public bool ShowConsole;
-        // The scenes submitted whole, and the frame being rendered
-        public readonly List<Scene> Scenes = new List<Scene>();
-        public SceneState SceneState;
 
         // Called bare or as (Deferred, None, true); the choices change nothing here
         public void CreateDefaultManagers(RenderingSystemType renderingSystem = RenderingSystemType.Deferred,
@@ -305,7 +280,6 @@ namespace SynapseGaming.LightingSystem.Core
         // A placeholder Scene holds no objects or lights to hand on to the managers
         public void Submit(Scene scene)
         {
-            Scenes.Add(scene);
         }
 
         public void Update(GameTime gameTime)
@@ -314,24 +288,17 @@ namespace SynapseGaming.LightingSystem.Core
 
         public void BeginFrameRendering(SceneState state)
         {
-            SceneState = state;
         }
 
         public void EndFrameRendering()
         {
-            SceneState = null;
         }
 
-        // Empties the managers and disposes the owned resources
+        // Disposes the owned resources
         public void Unload()
         {
-            Scenes.Clear();
-            if (ObjectManager != null)
+            if (ResourceManager != null)
             {
-                ObjectManager.Clear();
-                LightManager.Clear();
-                LightManager.Rigs.Clear();
-                AvatarManager.Clear();
                 ResourceManager.Unload();
             }
         }
@@ -350,16 +317,11 @@ namespace SynapseGaming.LightingSystem.Rendering
         Medium
     }
 
-    // The render targets' detail settings; nothing is allocated
+    // The render targets; nothing is allocated
     public class FrameBuffers
     {
-        public DetailPreference PrimaryDetail;
-        public DetailPreference SecondaryDetail;
-
         public FrameBuffers(DetailPreference primaryDetail, DetailPreference secondaryDetail)
         {
-            PrimaryDetail = primaryDetail;
-            SecondaryDetail = secondaryDetail;
         }
     }
 
@@ -379,23 +341,19 @@ namespace SynapseGaming.LightingSystem.Rendering
         }
     }
 
-    // An avatar in the scene: keeps its renderer, placement and the animation applied to it
+    // An avatar in the scene: keeps its renderer and placement
     public class Avatar : SceneEntity
     {
         public AvatarRenderer Renderer;
-        public AvatarDescription Description;
         public ObjectVisibility Visibility = ObjectVisibility.RenderedAndCastShadows;
-        public IAvatarAnimation Animation;
 
         public Avatar(AvatarRenderer renderer, AvatarDescription description)
         {
             Renderer = renderer;
-            Description = description;
         }
 
         public void ApplyAnimation(IAvatarAnimation animation)
         {
-            Animation = animation;
         }
     }
 }
@@ -413,11 +371,8 @@ namespace SynapseGaming.LightingSystem.Lights
     // Keeps the lights and the light rigs (Scenes) submitted
     public class LightManager : SubmittedList<ILight>
     {
-        public readonly List<Scene> Rigs = new List<Scene>();
-
         public void Submit(Scene rig)
         {
-            Rigs.Add(rig);
         }
     }
 }

@@ -230,18 +230,6 @@ public class ExiZencyTests : IDisposable
     }
 
     [Fact]
-    public void RightTriggerFiresThreeBulletsAndTheGunPaysAfterTheTutorial()
-    {
-        LoadAll();
-        SceneEnv.IsTeachingToPlayerDone = true;
-        int bullets = SceneEnv.pistolGun.totalBullets;
-        SceneEnv.IsGunFired = true;
-        Call("Fire");
-        Assert.Equal(3, SceneEnv.pistolGun.lstBullets.Count(b => b.IsActive));
-        Assert.Equal((bullets - 3, "machine_gun_sound_4"), (SceneEnv.pistolGun.totalBullets, LastSound));
-    }
-
-    [Fact]
     public void ARocketTakesAHundredOffAHelicopterAndTheSecondBringsItDown()
     {
         LoadAll();

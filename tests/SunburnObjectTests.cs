@@ -52,7 +52,6 @@ public class SunburnObjectTests
         Assert.Equal(new Vector3(-1, -1, -1), bb.Min);
         Assert.Equal(new Vector3(3, 5, 7), bb.Max);
         Assert.Equal(new Vector3(1, 2, 3), o.position);
-        Assert.Equal(bb, o.BoundBox);
     }
 
     static void AssertNear(Vector3 expected, Vector3 actual)

@@ -13,8 +13,6 @@ namespace QualeNix
 
         public float Health = 100f;
         public float previousHealth = 100f;
-
-        // Frames spent crying for help since the level started
         public int HelpCryCounter;
 
         public bool IsHavingShield;
@@ -22,18 +20,6 @@ namespace QualeNix
 
         public void Update()
         {
-            // Hurt since the last frame: he cries for help
-            if (Health < previousHealth)
-            {
-                state = CivilianState.CryHelp;
-                HelpCryCounter++;
-            }
-            else
-            {
-                state = CivilianState.Idle;
-            }
-            previousHealth = Health;
-
             // The shield is shown around him only while he has one
             if (IsHavingShield)
             {
