@@ -82,8 +82,7 @@ namespace SgMotion.Controllers
 
         public void CrossFade(AnimationClip clip, TimeSpan fadeTime)
         {
-            AnimationClip = clip;
-            Time = TimeSpan.Zero;
+            StartClip(clip);
         }
 
         public void Update(TimeSpan elapsedTime, Matrix parent)

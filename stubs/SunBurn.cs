@@ -368,7 +368,7 @@ namespace SynapseGaming.LightingSystem.Lights
     {
     }
 
-    // Keeps the lights and the light rigs (Scenes) submitted
+    // Takes the lights and the light rigs (Scenes) submitted
     public class LightManager : SubmittedList<ILight>
     {
         public void Submit(Scene rig)
