@@ -1,7 +1,8 @@
 /* Stand-in for SunBurn (SynapseGaming.LightingSystem), the lighting and rendering engine the games
    were built on. A renderer is not rebuilt here: scene objects keep what the games set on them
    (World, Visibility, UpdateType, SkinBones), the SceneInterface's managers take what the games
-   submit, and nothing is drawn. Only the members the games call are here. */
+   submit, and nothing is drawn: a rendered frame is the screen cleared to black. Only the members
+   the games call are here. */
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
@@ -156,14 +157,16 @@ namespace SynapseGaming.LightingSystem.Core
         None
     }
 
-    // Keeps the game's services and content
+    // Keeps the game's services and content; the last one made is the renderer's
     public class SunBurnCoreSystem
     {
+        public static SunBurnCoreSystem Instance;
         public IServiceProvider Services;
         public ContentManager Content;
 
         public SunBurnCoreSystem(IServiceProvider services, ContentManager content)
         {
+            Instance = this;
             Services = services;
             Content = content;
         }
@@ -195,17 +198,12 @@ namespace SynapseGaming.LightingSystem.Core
         }
     }
 
-    // One frame's camera
+    // One frame's camera; nothing reads it here
     public class SceneState
     {
-        public Matrix View = Matrix.Identity;
-        public Matrix Projection = Matrix.Identity;
-
         public void BeginFrameRendering(Matrix view, Matrix projection, GameTime gameTime,
             SceneEnvironment environment, FrameBuffers frameBuffers, bool renderingToScreen)
         {
-            View = view;
-            Projection = projection;
         }
 
         public void EndFrameRendering()
@@ -333,11 +331,14 @@ namespace SynapseGaming.LightingSystem.Rendering
     {
     }
 
-    // Draws nothing
+    // Draws no scene: the frame is the screen cleared to black
     public class RenderManager
     {
         public void Render()
         {
+            IGraphicsDeviceService graphics = (IGraphicsDeviceService)SunBurnCoreSystem.Instance.Services
+                .GetService(typeof(IGraphicsDeviceService));
+            graphics.GraphicsDevice.Clear(Color.Black);
         }
     }
 
