@@ -448,6 +448,11 @@ public class ExiZencyTests : IDisposable
         Frames(10, rightX: 1, rightY: 1);
         Assert.NotEqual(0, Engine.playerRotation.Y);
         Assert.Equal(10 * 0.008f, Engine.aimRotation.X, 3);
+        // half way right, then as long half way left, turns back to where it was
+        float yaw = Engine.playerRotation.Y;
+        Frames(10, rightX: 0.6f);
+        Frames(10, rightX: -0.6f);
+        Assert.Equal(yaw, Engine.playerRotation.Y, 4);
         Engine.InvertY = true;
         Frames(100, rightY: 1);
         Assert.Equal(-0.4f, Engine.aimRotation.X);
@@ -481,6 +486,7 @@ public class ExiZencyTests : IDisposable
         Frames(1);
         Frames(2, Buttons.RightTrigger);
         Assert.Equal((missiles - 1, bullets - 3), (SceneEnv.NoOfMissilesPresent, SceneEnv.pistolGun.totalBullets));
+        Assert.Same(Get<object>("baseBallBatModel"), SceneEnv.baseBallBat.gun.body.Model);
     }
 
     [Fact]
@@ -492,6 +498,11 @@ public class ExiZencyTests : IDisposable
         Assert.Equal((4, 4, 4), (SceneEnv.NoOfElectricBobsPresent, SceneEnv.NoOfWhackBobsPresent, SceneEnv.NoOfGreaseBobsPresent));
         // facing the tower: the electric and freeze bombs burst on it, the grease bomb flies on
         Assert.Equal((true, true, 1), (SceneEnv.IsElectricBobCollWithPlane, SceneEnv.IsWhackBobCollWithPlane, SceneEnv.lstGreaseBobBullets.Count(b => b.IsActive)));
+        // one flying at the top floor's back-left corner bursts on its box
+        Bullet bomb = SceneEnv.lstElectricBobBullets.First(b => !b.IsActive);
+        bomb.IsActive = true;
+        bomb.bulletRay = new Ray(new Vector3(-60, 500, -300), Vector3.Backward);
+        Assert.Equal((true, 22), (SceneEnv.CheckCollWithBuildingBoxesSetElectricBob(), SceneEnv.TestboundBoxNumber));
     }
 
     [Theory]

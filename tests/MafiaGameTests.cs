@@ -94,6 +94,11 @@ public class MafiaGameTests : IDisposable
         Assert.Equal(1, Screen);
         Assert.NotNull(Gamer.SignedInGamers[PlayerIndex.One]);
 
+        // the gamer signing out before a pad is locked takes the game back to the menu
+        game.Set("gameState", GamePlayState.MainGame);
+        game.Call("SignedInGamer_SignedOut", null, new SignedOutEventArgs(Gamer.SignedInGamers[PlayerIndex.One]));
+        Assert.Equal(GamePlayState.Menu, State);
+
         bool exiting = false;
         game.Exiting += (sender, e) => exiting = true;
         game.Set("ActiveScreenNumber", 0);

@@ -159,7 +159,7 @@ namespace QualeNix
             SceneEnv.AimForFPS.body.Visibility = ObjectVisibility.RenderedNotCastShadows;
             
             SceneEnv.AimForFPS.scales = new Vector3(0.05f, 0.05f, 1f);
-            SceneEnv.AimForFPS.body.World = Matrix.CreateScale(0.05f) * Matrix.CreateRotationY(MathHelper.ToRadians(3.14f)) * Matrix.CreateTranslation(new Vector3(200f, 3.5f, -200f)) * worldscale;
+            SceneEnv.AimForFPS.body.World = Matrix.CreateScale(0.05f) * Matrix.CreateRotationY(MathHelper.ToRadians(180f)) * Matrix.CreateTranslation(new Vector3(200f, 3.5f, -200f)) * worldscale;
             SceneEnv.AimForFPS.inverseWorld = true;
             SceneEnv.AimForFPS.IsScaleAVector = true;
 
@@ -186,7 +186,7 @@ namespace QualeNix
             
 
             SceneEnv.baseBallBat = new PlayerGun();
-            SceneEnv.baseBallBat.gun = new SunburnObject(gunPistolModel);
+            SceneEnv.baseBallBat.gun = new SunburnObject(baseBallBatModel);
             SceneEnv.baseBallBat.gun.body.UpdateType = UpdateType.Dynamic;
             SceneEnv.baseBallBat.gun.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
             SceneEnv.baseBallBat.gun.body.World = Matrix.CreateScale(1f) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * worldscale;

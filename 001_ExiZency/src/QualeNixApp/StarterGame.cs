@@ -303,17 +303,17 @@ namespace QualeNix
             {
                 rotationSpeed = Math.Abs(Engine.gamePadDevice.State.ThumbSticks.Right.X) * turnSpeed;
 
-                if (Math.Abs(Engine.gamePadDevice.State.ThumbSticks.Right.X) > 0 && Math.Abs(Engine.gamePadDevice.State.ThumbSticks.Right.X) < 0.6f)
+                if (Math.Abs(Engine.gamePadDevice.State.ThumbSticks.Right.X) > 0 && Math.Abs(Engine.gamePadDevice.State.ThumbSticks.Right.X) < 0.2f)
                 {
                     Engine.playerRotation.Y -= rotationSpeed * 0.1f* Camera.FOV/50;
                     Engine.machineGunRotation.Y -= rotationSpeed * 0.1f* Camera.FOV/50;
                 }
-                else if (Math.Abs(Engine.gamePadDevice.State.ThumbSticks.Right.X) > 0 && Math.Abs(Engine.gamePadDevice.State.ThumbSticks.Right.X) < 0.6f)
+                else if (Math.Abs(Engine.gamePadDevice.State.ThumbSticks.Right.X) >= 0.2f && Math.Abs(Engine.gamePadDevice.State.ThumbSticks.Right.X) < 0.6f)
                 {
                     Engine.playerRotation.Y -= rotationSpeed * 0.5f* Camera.FOV/50;
                     Engine.machineGunRotation.Y -= rotationSpeed * 0.5f* Camera.FOV/50;
                 }
-                else if (Math.Abs(Engine.gamePadDevice.State.ThumbSticks.Right.X) > 0.6f)
+                else
                 {
                     Engine.playerRotation.Y -= rotationSpeed * 0.99f* Camera.FOV/50;
                     Engine.machineGunRotation.Y -= rotationSpeed * 0.99f* Camera.FOV/50;
@@ -426,7 +426,7 @@ namespace QualeNix
             {
                 if (SceneEnv.machineGun.body.Visibility == SynapseGaming.LightingSystem.Core.ObjectVisibility.None)
                 {
-                    SceneEnv.machineGun.body.Visibility = SynapseGaming.LightingSystem.Core.ObjectVisibility.None;
+                    SceneEnv.machineGun.body.Visibility = SynapseGaming.LightingSystem.Core.ObjectVisibility.Rendered;
                 }
                 if (SceneEnv.bazookaGun.body.Visibility != SynapseGaming.LightingSystem.Core.ObjectVisibility.None)
                 {

@@ -568,7 +568,7 @@ namespace Zombominous
         /*Any signed in gamer logged out, dispose-off the avatar renderer object*/
         void SignedInGamer_SignedOut(object sender, SignedOutEventArgs e)
         {
-            if (e.Gamer.PlayerIndex == Engine.gamePadDevice.PlayerIndex)
+            if (Engine.gamePadDevice != null && e.Gamer.PlayerIndex == Engine.gamePadDevice.PlayerIndex)
             {
                 if (avatarRenderer != null)//dispose off the avatar renderer along with the avatar object in the AM
                 {

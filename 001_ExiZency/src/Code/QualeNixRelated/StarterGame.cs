@@ -295,7 +295,7 @@ namespace QualeNix
            sampleBBox = new BoundingBox(new Vector3(30, 400, -73), new Vector3(73, 600, -30));
            SceneEnv.lstBuildingBBoxesSet1.Add(sampleBBox);
            //box23: C7
-           sampleBBox = new BoundingBox(new Vector3(-30, 400, -73), new Vector3(-30, 600, -30));
+           sampleBBox = new BoundingBox(new Vector3(-73, 400, -73), new Vector3(-30, 600, -30));
            SceneEnv.lstBuildingBBoxesSet1.Add(sampleBBox);
            //box24: C8
            sampleBBox = new BoundingBox(new Vector3(-73, 400, 30), new Vector3(-30, 600, 73));

@@ -457,7 +457,8 @@ namespace QualeNix
 
         public static Vector3 GetPosInACircle(Vector3 center, int minRadius, int maxRadius, float angle)
         {
-            return (center + new Vector3((float)(RandomVarClass.GetRandomInt(minRadius, maxRadius) * Math.Cos(angle)), 1f, (float)(RandomVarClass.GetRandomInt(minRadius, maxRadius) * Math.Sin(angle))));
+            int radius = RandomVarClass.GetRandomInt(minRadius, maxRadius);
+            return (center + new Vector3((float)(radius * Math.Cos(angle)), 1f, (float)(radius * Math.Sin(angle))));
         }
 
         public static int GetTheBuildingNumber(int Numero)

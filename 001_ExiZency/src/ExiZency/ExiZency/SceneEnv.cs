@@ -10,7 +10,7 @@ namespace QualeNix
     {
         public static Vector3 GetAPointOnTopOfCivilian()
         {
-            midHeroPoint = lstCivilians[0].body.position * 2.0f;
+            midHeroPoint = lstCivilians[0].body.position;
             Vector3 returnVector = RandomVarClass.GetRandomVector3(midHeroPoint - midHeroOffset, midHeroPoint + midHeroOffset) + midHeroHeight;
             return returnVector;
         }
@@ -104,6 +104,7 @@ namespace QualeNix
                     {
                         lstHeliBarrels[i].Barrel.position = GetAPointOnTopOfHero();
                         lstHeliBarrels[i].IsBlasted = false;
+                        lstHeliBarrels[i].isBlastSoundPlayed = false;
                         lstHeliBarrels[i].Barrel.rotation = new Vector3(0.0f, 0.0f, 0.0f);
                         lstHeliBarrels[i].Barrel.scale = 1.5f;
                         lstHeliBarrels[i].Barrel.body.Visibility = ObjectVisibility.Rendered;

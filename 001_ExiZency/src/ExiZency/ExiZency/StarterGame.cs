@@ -45,7 +45,7 @@ namespace QualeNix
             SceneEnv.AimForFPS.body.UpdateType = UpdateType.Static;
             SceneEnv.AimForFPS.body.Visibility = ObjectVisibility.Rendered;
             SceneEnv.AimForFPS.scales = new Vector3(0.05f, 0.05f, 1f);
-            SceneEnv.AimForFPS.body.World = Matrix.CreateScale(0.05f) * Matrix.CreateRotationY(MathHelper.ToRadians(3.14f)) * Matrix.CreateTranslation(new Vector3(200, 3.5f, -200))*this.worldscale;
+            SceneEnv.AimForFPS.body.World = Matrix.CreateScale(0.05f) * Matrix.CreateRotationY(MathHelper.ToRadians(180f)) * Matrix.CreateTranslation(new Vector3(200, 3.5f, -200))*this.worldscale;
             SceneEnv.AimForFPS.inverseWorld = true;
             SceneEnv.AimForFPS.IsScaleAVector = true;
             sceneInterface.ObjectManager.Submit(SceneEnv.AimForFPS.body);
@@ -66,7 +66,7 @@ namespace QualeNix
             SceneEnv.pistolGun.gun.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0)) * Matrix.CreateTranslation(new Vector3(0, 0, 0))*worldscale;
 
             SceneEnv.baseBallBat = new PlayerGun();
-            SceneEnv.baseBallBat.gun = new SunburnObject(gunPistolModel);
+            SceneEnv.baseBallBat.gun = new SunburnObject(baseBallBatModel);
             SceneEnv.baseBallBat.gun.body.UpdateType = UpdateType.Static;
             SceneEnv.baseBallBat.gun.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
             SceneEnv.baseBallBat.gun.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0)) * Matrix.CreateTranslation(new Vector3(0, 0, 0)) * worldscale;

@@ -319,7 +319,7 @@ namespace QualeNix
                         Engine.machineGunRotation.Y -= rotationSpeed * 0.5f * Camera.FOV / 50.0f;
 
                     }
-                    else if (Math.Abs(Engine.gamePadDevice.State.ThumbSticks.Right.X) > 0.6f)
+                    else
                     {
                         Engine.playerRotation.Y -= rotationSpeed * 0.99f * Camera.FOV / 50.0f;
                         Engine.machineGunRotation.Y -= rotationSpeed * 0.99f * Camera.FOV / 50.0f;
@@ -455,7 +455,7 @@ namespace QualeNix
                 
                 if(SceneEnv.machineGun.body.Visibility == ObjectVisibility.None)
                 {
-                    SceneEnv.machineGun.body.Visibility = ObjectVisibility.None;
+                    SceneEnv.machineGun.body.Visibility = ObjectVisibility.Rendered;
                 }
 
                 if(SceneEnv.bazookaGun.body.Visibility != ObjectVisibility.None)

@@ -137,6 +137,7 @@ namespace QualeNix
                 if (this.Health > 0 && this.Health <= 50)
                 {
                     this.IsItHasShield = false;
+                    this.ZShieldObject.body.Visibility = ObjectVisibility.None;
                     this.Health = 100;
                 }
 
@@ -852,9 +853,10 @@ namespace QualeNix
 
         public Vector3 GetPosInACircle(Vector3 center, int minRadius, int maxRadius, float angle)
         {
-            Vector3 tResultVec3 =new  Vector3((float)(RandomVarClass.GetRandomInt(minRadius , maxRadius) * Math.Cos(angle)),
+            int radius = RandomVarClass.GetRandomInt(minRadius, maxRadius);
+            Vector3 tResultVec3 =new  Vector3((float)(radius * Math.Cos(angle)),
                                               1 , 
-                                              (float)(RandomVarClass.GetRandomInt(minRadius, maxRadius) * Math.Sin(angle)));
+                                              (float)(radius * Math.Sin(angle)));
             return center + tResultVec3;
         }
             

@@ -48,7 +48,7 @@ namespace Zombominous
             //Game Play Menu 
             MainMenuSystem.MenuScreenList[2].NoNextScreenPresent = false;
             MainMenuSystem.MenuScreenList[2].AddMenuItem("Normal", 100/*ActionSceen*/, 1);
-            MainMenuSystem.MenuScreenList[2].lstMenuItems[0].ItemTexure = Content.Load<Texture2D>("Textures/Menu/Buttons/MenuButtons/credits_2");
+            MainMenuSystem.MenuScreenList[2].lstMenuItems[0].ItemTexure = Content.Load<Texture2D>("Textures/Menu/Buttons/MenuButtons/play_2");
             MainMenuSystem.MenuScreenList[2].lstMenuItems[0].position = new Vector2(300, 250);
             MainMenuSystem.MenuScreenList[2].lstMenuItems[0].IsLocked = false;
             MainMenuSystem.MenuScreenList[2].AddMenuItem("Expert", 100/*ActionSceen*/, 1);
@@ -169,6 +169,10 @@ namespace Zombominous
             SceneEnv.lstBoundingBoxes3rdB.Add(ReturnPillarBoundingBox(SceneEnv.thirdBuildingBaseVector + new Vector3(-moveScale * 0.4f, 0, -moveScale * 0.4f)));
             SceneEnv.lstBoundingBoxes3rdB.Add(ReturnPillarBoundingBox(SceneEnv.thirdBuildingBaseVector + new Vector3(-moveScale * 0.15f, 0, -moveScale * 0.4f)));
             SceneEnv.lstBoundingBoxes3rdB.Add(ReturnPillarBoundingBox(SceneEnv.thirdBuildingBaseVector + new Vector3(moveScale * 0.15f, 0, -moveScale * 0.4f)));
+            SceneEnv.lstBoundingBoxes3rdB.Add(ReturnPillarBoundingBox(SceneEnv.thirdBuildingBaseVector + new Vector3(moveScale * 0.4f, 0, -moveScale * 0.4f)));
+
+            SceneEnv.lstBoundingBoxes3rdB.Add(ReturnPillarBoundingBox(SceneEnv.thirdBuildingBaseVector + new Vector3(moveScale * 0.4f, 0, moveScale * 0.15f)));
+            SceneEnv.lstBoundingBoxes3rdB.Add(ReturnPillarBoundingBox(SceneEnv.thirdBuildingBaseVector + new Vector3(moveScale * 0.4f, 0, -moveScale * 0.15f)));
             
             SceneEnv.lstBoundingBoxes4thB.Add(ReturnPillarBoundingBox(SceneEnv.fourthBuildingBaseVector + new Vector3(-moveScale * 0.4f, 0, moveScale * 0.4f)));
             SceneEnv.lstBoundingBoxes4thB.Add(ReturnPillarBoundingBox(SceneEnv.fourthBuildingBaseVector + new Vector3(-moveScale * 0.15f, 0, moveScale * 0.4f)));
@@ -181,6 +185,10 @@ namespace Zombominous
             SceneEnv.lstBoundingBoxes4thB.Add(ReturnPillarBoundingBox(SceneEnv.fourthBuildingBaseVector + new Vector3(-moveScale * 0.4f, 0, -moveScale * 0.4f)));
             SceneEnv.lstBoundingBoxes4thB.Add(ReturnPillarBoundingBox(SceneEnv.fourthBuildingBaseVector + new Vector3(-moveScale * 0.15f, 0, -moveScale * 0.4f)));
             SceneEnv.lstBoundingBoxes4thB.Add(ReturnPillarBoundingBox(SceneEnv.fourthBuildingBaseVector + new Vector3(moveScale * 0.15f, 0, -moveScale * 0.4f)));
+            SceneEnv.lstBoundingBoxes4thB.Add(ReturnPillarBoundingBox(SceneEnv.fourthBuildingBaseVector + new Vector3(moveScale * 0.4f, 0, -moveScale * 0.4f)));
+
+            SceneEnv.lstBoundingBoxes4thB.Add(ReturnPillarBoundingBox(SceneEnv.fourthBuildingBaseVector + new Vector3(moveScale * 0.4f, 0, moveScale * 0.15f)));
+            SceneEnv.lstBoundingBoxes4thB.Add(ReturnPillarBoundingBox(SceneEnv.fourthBuildingBaseVector + new Vector3(moveScale * 0.4f, 0, -moveScale * 0.15f)));
         }
         public BoundingBox ReturnPillarBoundingBox(Vector3 localPos)
         {

@@ -131,7 +131,7 @@ namespace QualeNix
                                 SceneEnv.lstHelis[j].randomCollapseRot = RandomVarClass.GetRandomInt(0, 2);
                                 SceneEnv.lstHelis[j].collapsingStartVec = SceneEnv.lstHelis[j].hCop.position;
                             }
-                            
+                            break;
     }
                     }
                 }
@@ -250,7 +250,7 @@ namespace QualeNix
                                 SceneEnv.lstHelis[j].randomCollapseRot = RandomVarClass.GetRandomInt(0, 2);
                                 SceneEnv.lstHelis[j].collapsingStartVec = SceneEnv.lstHelis[j].hCop.position;
                             }
-                            
+                            break;
     }
                     }
                     

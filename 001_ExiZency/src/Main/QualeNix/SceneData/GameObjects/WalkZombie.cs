@@ -158,6 +158,7 @@ new Vector3(88f,402f,30f)};
                 if (Health > 0 && Health <= 50)
                 {
                     IsItHasShield = false;
+                    ZShieldObject.body.Visibility = ObjectVisibility.None;
                     Health = 100;
                 }
             }
@@ -651,7 +652,7 @@ new Vector3(0f, 402f, 95f)};
                         curPos = body.position;
                         dirVec3 = targetPosition;
 
-                        nextPos = Vector3.Normalize(dirVec3 - curPos) * ((float)(0.4f));
+                        nextPos = Vector3.Normalize(dirVec3 - curPos) * speed;
 
                         body.Rotation = new Vector3(0, Util.AngleTo(curPos, targetPosition).Y + 3.14f, 0);
 
@@ -1061,11 +1062,12 @@ new Vector3(0f, 402f, 95f)};
 
         public Vector3 GetPosInACircle(Vector3 center, int minRadius, int maxRadius, float angle)
         {
+            int radius = RandomVarClass.GetRandomInt(minRadius, maxRadius);
             return center +new Vector3
 
-                ((float)(RandomVarClass.GetRandomInt(minRadius, maxRadius) * Math.Cos(angle)),
+                ((float)(radius * Math.Cos(angle)),
                  1,
-                 (float)(RandomVarClass.GetRandomInt(minRadius, maxRadius) * Math.Sin(angle))
+                 (float)(radius * Math.Sin(angle))
                 );
         }
 

@@ -110,7 +110,7 @@ namespace Zombominous
             SceneEnv.AimForFPS = new SunburnObject(aimForFPS);
             SceneEnv.AimForFPS.body.UpdateType = UpdateType.Static;
             SceneEnv.AimForFPS.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
-            SceneEnv.AimForFPS.body.World = Matrix.CreateScale(5) * Matrix.CreateRotationY(MathHelper.ToRadians(3.14f)) * Matrix.CreateTranslation(new Vector3(200f, 3.5f, -200f)) * clubRotationIn;
+            SceneEnv.AimForFPS.body.World = Matrix.CreateScale(5) * Matrix.CreateRotationY(MathHelper.ToRadians(180f)) * Matrix.CreateTranslation(new Vector3(200f, 3.5f, -200f)) * clubRotationIn;
             SceneEnv.AimForFPS.inverseWorld = true;
             sceneInterface.ObjectManager.Submit(SceneEnv.AimForFPS.body);
             /************ Loading Player Gun ************/
@@ -127,7 +127,7 @@ namespace Zombominous
             SceneEnv.pistolGun.gun.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * clubRotationIn;
             
             SceneEnv.baseBallBat = new PlayerGun();
-            SceneEnv.baseBallBat.gun = new SunburnObject(gunPistolModel);
+            SceneEnv.baseBallBat.gun = new SunburnObject(baseBallBatModel);
             SceneEnv.baseBallBat.gun.body.UpdateType = UpdateType.Static;
             SceneEnv.baseBallBat.gun.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
             SceneEnv.baseBallBat.gun.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * clubRotationIn;
