@@ -17,7 +17,7 @@ using Zombominous;
 public class SceneEnvTests
 {
     // Raid (0): roof gunmen; Assault (2): helicopters. FixTheGameMode's copy of the mode's tables
-    // (Project/ExiZency/StarterGame.cs), the level start of StarterGame/StarterGame.cs, the tutorial and
+    // (StarterGame.Update.cs), the level start of StarterGame.Levels.cs, the tutorial and
     // the 1-2-3-GO done, the player placed by PositionAvatar
     static void StartLevel(int mode)
     {
@@ -56,7 +56,7 @@ public class SceneEnvTests
         SceneEnv.PositionAvatar();
     }
 
-    // Ten gunmen as ExiZency/ExiZency/StarterGame.cs loads them, hidden by the level start
+    // Ten gunmen as StarterGame.LoadVariousAssets.cs loads them, hidden by the level start
     static void LoadRoofMen()
     {
         for (int i = 0; i < 10; i++)
@@ -68,7 +68,7 @@ public class SceneEnvTests
         }
     }
 
-    // Four helicopters with one bullet each (ExiZency/ExiZency/StarterGame.cs), hidden by the level start
+    // Four helicopters with one bullet each (StarterGame.LoadVariousAssets.cs), hidden by the level start
     static void LoadHelis()
     {
         for (int i = 0; i < 4; i++)
@@ -88,8 +88,8 @@ public class SceneEnvTests
         }
     }
 
-    // The bombs (ExiZency/ExiZency/StarterGame.cs) and the tower they burst on, as LoadTheBuildingPlanes
-    // (Code/QualeNixRelated/StarterGame.cs) adds its 28 planes and boxes
+    // The bombs (StarterGame.LoadVariousAssets.cs) and the tower they burst on, as LoadTheBuildingPlanes
+    // (StarterGame.LoadBuildingAndProps.cs) adds its 28 planes and boxes
     static void LoadBombsAndTower()
     {
         for (int i = 0; i < 20; i++)
@@ -242,7 +242,7 @@ public class SceneEnvTests
         Frame();
         HeliCop heli = SceneEnv.lstHelis[0];
 
-        // what MoveBullet/MoveMissileBob (ExiZency/ExiZency/ExiZency/StarterGame.cs:131-137, 250-256) set
+        // what MoveBullet/MoveMissileBob (StarterGame.Weapons.cs) set
         // when the player's shots bring its Health to 0
         heli.Health = 0;
         heli.IsItCollapsing = true;

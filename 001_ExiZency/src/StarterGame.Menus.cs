@@ -5,7 +5,7 @@ using Microsoft.Xna.Framework.Media;
 
 namespace QualeNix
 {
-    // ExiZency's returns to the menu (trial expired, game over, pause menu) and in-game pause checks, called by Update and Game1.cs
+    // ExiZency's returns to the menu (trial expired, game over, pause menu) and in-game pause checks, called by Update and StarterGame.Input.cs
     public partial class StarterGame
     {
         // Back to the attract screen; the next Play chooses a mode again and starts a new game at level 1

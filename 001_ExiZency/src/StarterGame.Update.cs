@@ -28,7 +28,7 @@ namespace QualeNix
             LevelEnded,
             Shop
         }
-        // the Normal/Expert items of the game-mode screen set it (Game1.cs)
+        // the Normal/Expert items of the game-mode screen set it (StarterGame.Input.cs)
         public enum GameTheme
         {
             Normal,
