@@ -6,7 +6,7 @@ using Xunit;
 using Zombominous;
 using Zombie = Zombominous.Zombie;
 
-// MafiaGame's zombie (Zombominous.Zombie) through its Update, as game1.cs runs it every frame
+// MafiaGame's zombie (Zombominous.Zombie) through its Update, as StarterGame.Update.cs runs it every frame
 [Collection("Game")]
 public class ZombieTests
 {
