@@ -9,20 +9,11 @@ using Microsoft.Xna.Framework.Graphics;
 namespace SynapseGaming.LightingSystem.Core
 {
     // Flags: bit 1 rendered, bit 2 casts shadows, bit 4 the rest; (ObjectVisibility)7 is everything.
-    // The games write the same values under several spellings.
     public enum ObjectVisibility
     {
         None = 0,
-        Hidden = 0,
         Rendered = 1,
-        RenderedNotCastShadows = 1,
-        RenderedAndCastShadows = 3,
-        RenderAndCastShadows = 3,
-        RenderedAndCastsShadows = 3,
-        RenderedAndShadowed = 3,
-        All = 7,
-        RenderAll = 7,
-        FullyVisible = 7
+        RenderedAndCastShadows = 3
     }
 
     public enum UpdateType

@@ -114,7 +114,7 @@ namespace QualeNix
    
             // Create scene object based on the model.
             animationSceneObject = new SceneObject(skinnedModel.Model);
-            animationSceneObject.Visibility = ObjectVisibility.RenderedAndShadowed;
+            animationSceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
             animationSceneObject.World = Matrix.Identity;
       
             // Create animation controller to manage the skeleton animations.

@@ -205,7 +205,7 @@ namespace QualeNix
                 // positon and activate jbob
                 lstJBobs[tempJBobNumber].jBob.position = planeCollVector;
                 lstJBobs[tempJBobNumber].jBob.scale = 5.0f;
-                lstJBobs[tempJBobNumber].jBob.body.Visibility = ObjectVisibility.RenderAndCastShadows;
+                lstJBobs[tempJBobNumber].jBob.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
                 lstJBobs[tempJBobNumber].IsAlive = true;
                 lstJBobs[tempJBobNumber].jBobTime.timeFlagStart = false;
                 lstJBobs[tempJBobNumber].jBob.UpdateWorld();
@@ -261,21 +261,21 @@ namespace QualeNix
                     lstDBobs[i].dBobCounter++;
                     if (lstDBobs[i].dBobCounter < 20)
                     {
-                        lstDBobs[i].dBob1.body.Visibility = ObjectVisibility.RenderAndCastShadows;
+                        lstDBobs[i].dBob1.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
                         lstDBobs[i].dBob2.body.Visibility = ObjectVisibility.None;
                         lstDBobs[i].dBob3.body.Visibility = ObjectVisibility.None;
                     }
                     else if (lstDBobs[i].dBobCounter < 40)
                     {
                         lstDBobs[i].dBob1.body.Visibility = ObjectVisibility.None;
-                        lstDBobs[i].dBob2.body.Visibility = ObjectVisibility.RenderAndCastShadows;
+                        lstDBobs[i].dBob2.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
                         lstDBobs[i].dBob3.body.Visibility = ObjectVisibility.None;
                     }
                     else if (lstDBobs[i].dBobCounter < 60)
                     {
                         lstDBobs[i].dBob1.body.Visibility = ObjectVisibility.None;
                         lstDBobs[i].dBob2.body.Visibility = ObjectVisibility.None;
-                        lstDBobs[i].dBob3.body.Visibility = ObjectVisibility.RenderAndCastShadows;
+                        lstDBobs[i].dBob3.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
                     }
                     else
                     {
@@ -310,7 +310,7 @@ namespace QualeNix
                 lstEBobs[tempEBobNumber].eBob.position = planeCollVector + new Vector3(0, 5, 0);
                 lstEBobs[tempEBobNumber].eBob.rotation = new Vector3(1.57f, 0, 0);
                 lstEBobs[tempEBobNumber].eBob.scale = 3.0f;
-                lstEBobs[tempEBobNumber].eBob.body.Visibility = ObjectVisibility.RenderAndCastShadows;
+                lstEBobs[tempEBobNumber].eBob.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
                 lstEBobs[tempEBobNumber].IsAlive = true;
                 lstEBobs[tempEBobNumber].eBobTime.timeFlagStart = false;
                 lstEBobs[tempEBobNumber].eBob.UpdateWorld();
@@ -642,7 +642,7 @@ namespace QualeNix
                     || LevelBaseBuildingSide[currentLevel] == ZombieSide.SouthEast || LevelBaseBuildingSide[currentLevel] == ZombieSide.SouthWest)
             {
                 civilianElevator.position = lstCivilians[0].body.position + elevatorOffset;
-                civilianElevator.body.Visibility = ObjectVisibility.All;
+                civilianElevator.body.Visibility = (ObjectVisibility)7;
                 civilianElevator.UpdateWorld();
             }
         }

@@ -491,7 +491,7 @@ namespace QualeNix
                                 if(lstRunZombies[runZombieFreeNumber].body.AnimationSceneObject.Visibility == ObjectVisibility.None)
                                 {
                                     lstRunZombies[runZombieFreeNumber].body.position = lstHeliZMans[i].heliZ.position - heliZgndOffset;
-                                    lstRunZombies[runZombieFreeNumber].body.AnimationSceneObject.Visibility = ObjectVisibility.All;
+                                    lstRunZombies[runZombieFreeNumber].body.AnimationSceneObject.Visibility = (ObjectVisibility)7;
                                     lstRunZombies[runZombieFreeNumber].state = RunZombieState.Walk;
                                 }
                             }

@@ -164,7 +164,7 @@ namespace QualeNix
                     lstCivilians[localCvlNumber].body.Rotation = new Vector3(0f, -2.34f, 0f);
                     break;
             }
-            lstCivilians[localCvlNumber].body.AnimationSceneObject.Visibility = ObjectVisibility.RenderedAndCastsShadows;
+            lstCivilians[localCvlNumber].body.AnimationSceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
             lstCivilians[localCvlNumber].Update();
         }
 

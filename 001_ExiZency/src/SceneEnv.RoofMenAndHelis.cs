@@ -16,7 +16,7 @@ namespace QualeNix
         {
             for (int i = 0; i < lstRoofZombs.Count; i++)
             {
-                if (lstRoofZombs[i].roofZ.body.Visibility != ObjectVisibility.Hidden)
+                if (lstRoofZombs[i].roofZ.body.Visibility != ObjectVisibility.None)
                 {
 
                     if (lstRoofZombs[i].IsEShocked)
@@ -44,7 +44,7 @@ namespace QualeNix
 
                                 // Berserk Human Missile
 
-                                if (lstRoofZombs[i].roofZBullet.body.Visibility != ObjectVisibility.Hidden)
+                                if (lstRoofZombs[i].roofZBullet.body.Visibility != ObjectVisibility.None)
                                 {
                                     lstRoofZombs[i].roofZBullet.position += incrTesting;
                                     lstRoofZombs[i].roofZBullet.UpdateWorld();
@@ -61,7 +61,7 @@ namespace QualeNix
                                     {
                                         if (pistolGun.lstBullets[j].bulletRay.Intersects(ReturnBoxindBoxWithInRange(lstRoofZombs[i].roofZ.position, roofZOffset, roofZBBSize)).HasValue)
                                         {
-                                            pistolGun.lstBullets[j].bulletBody.body.Visibility = ObjectVisibility.Hidden;
+                                            pistolGun.lstBullets[j].bulletBody.body.Visibility = ObjectVisibility.None;
                                             pistolGun.lstBullets[j].bulletBody.position = Engine.playerPosition;
                                             pistolGun.lstBullets[j].IsActive = false;
 
@@ -93,7 +93,7 @@ namespace QualeNix
 
                                 //generate a bullet
 
-                                if (lstRoofZombs[i].roofZBullet.body.Visibility == ObjectVisibility.Hidden)
+                                if (lstRoofZombs[i].roofZBullet.body.Visibility == ObjectVisibility.None)
                                 {
                                     if (Math.Abs((lstRoofZombs[i].roofZ.position.Y) - Engine.playerPosition.Y) < 200f)
                                     {
@@ -130,7 +130,7 @@ namespace QualeNix
         {
             for (int i = 0; i < lstRoofZombs.Count; i++)
             {
-                if (lstRoofZombs[i].roofZ.body.Visibility != ObjectVisibility.Hidden)
+                if (lstRoofZombs[i].roofZ.body.Visibility != ObjectVisibility.None)
                 {
                   
                     if (lstRoofZombs[i].IsHurt)
@@ -147,9 +147,9 @@ namespace QualeNix
 
                         //remove the bullet if it is alive
 
-                        if (lstRoofZombs[i].roofZBullet.body.Visibility != ObjectVisibility.Hidden)
+                        if (lstRoofZombs[i].roofZBullet.body.Visibility != ObjectVisibility.None)
                         {
-                            lstRoofZombs[i].roofZBullet.body.Visibility = ObjectVisibility.Hidden;
+                            lstRoofZombs[i].roofZBullet.body.Visibility = ObjectVisibility.None;
                         }
 
 
@@ -164,8 +164,8 @@ namespace QualeNix
 
                         if (lstRoofZombs[i].hurtCT.CheckTimeCounter(2f))
                         {
-                            lstRoofZombs[i].roofZ.body.Visibility = ObjectVisibility.Hidden;
-                            lstRoofZombs[i].roofZBullet.body.Visibility = ObjectVisibility.Hidden;
+                            lstRoofZombs[i].roofZ.body.Visibility = ObjectVisibility.None;
+                            lstRoofZombs[i].roofZBullet.body.Visibility = ObjectVisibility.None;
                             lstRoofZombs[i].IsEShocked = false;
                             lstRoofZombs[i].IsFreezed = false;
                             lstRoofZombs[i].IsHurt = false;
@@ -201,7 +201,7 @@ namespace QualeNix
 
                         //random creating and moving Bullets- ZBullet
 
-                        if (lstRoofZombs[i].roofZBullet.body.Visibility != ObjectVisibility.Hidden)
+                        if (lstRoofZombs[i].roofZBullet.body.Visibility != ObjectVisibility.None)
                         {
                             distanceBulletFromRoofZ = Vector3.Distance(lstRoofZombs[i].roofZBullet.position, lstRoofZombs[i].roofZ.position);
 
@@ -218,7 +218,7 @@ namespace QualeNix
                             if (distanceBulletFromRoofZ > 500f)
                             {
                                 lstRoofZombs[i].roofZBullet.position = lstRoofZombs[i].roofZ.position;
-                                lstRoofZombs[i].roofZBullet.body.Visibility = ObjectVisibility.Hidden;
+                                lstRoofZombs[i].roofZBullet.body.Visibility = ObjectVisibility.None;
 
                             }
                             else
@@ -226,7 +226,7 @@ namespace QualeNix
                                 //collide with player
                                 if (Vector3.Distance(Engine.playerPosition, lstRoofZombs[i].roofZBullet.position) <= 5f)
                                 {
-                                    lstRoofZombs[i].roofZBullet.body.Visibility = ObjectVisibility.Hidden;
+                                    lstRoofZombs[i].roofZBullet.body.Visibility = ObjectVisibility.None;
 
                                     if (IsTeachingToPlayerDone)
                                     {
@@ -263,7 +263,7 @@ namespace QualeNix
                             {
                                 if (pistolGun.lstBullets[j].bulletRay.Intersects(ReturnBoxindBoxWithInRange(lstRoofZombs[i].roofZ.position, roofZOffset, roofZBBSize)).HasValue)
                                 {
-                                    pistolGun.lstBullets[j].bulletBody.body.Visibility = ObjectVisibility.Hidden;
+                                    pistolGun.lstBullets[j].bulletBody.body.Visibility = ObjectVisibility.None;
                                     pistolGun.lstBullets[j].bulletBody.position = Engine.playerPosition;
                                     pistolGun.lstBullets[j].IsActive = false;
 
@@ -296,7 +296,7 @@ namespace QualeNix
 
                         if (!lstRoofZombs[i].IsEShocked && !lstRoofZombs[i].IsFreezed)
                         {
-                            if (lstRoofZombs[i].roofZBullet.body.Visibility == ObjectVisibility.Hidden)
+                            if (lstRoofZombs[i].roofZBullet.body.Visibility == ObjectVisibility.None)
                             {
                                 if (Math.Abs((lstRoofZombs[i].roofZ.position.Y) - Engine.playerPosition.Y) < 300f)
                                 {
@@ -340,7 +340,7 @@ namespace QualeNix
 
                                 if (lstRoofZombs[i].freezeCT.CheckTimeCounter(3f))
                                 {
-                                    lstRoofZombs[i].roofZEShock.body.Visibility = ObjectVisibility.Hidden;
+                                    lstRoofZombs[i].roofZEShock.body.Visibility = ObjectVisibility.None;
                                     lstRoofZombs[i].roofZEShock.UpdateWorld();
 
                                     lstRoofZombs[i].IsHurt = true;
@@ -387,7 +387,7 @@ namespace QualeNix
 
             for (int i = 0; i < lstHeliZMans.Count; i++)
             {
-                if (lstHeliZMans[i].heliZ.body.Visibility != ObjectVisibility.Hidden)
+                if (lstHeliZMans[i].heliZ.body.Visibility != ObjectVisibility.None)
                 {
                     if (!lstHeliZMans[i].IsHurt)
                     {
@@ -415,7 +415,7 @@ namespace QualeNix
 
             for (int i = 0; i < lstHeliZMans.Count; i++)
             {
-                if (lstHeliZMans[i].heliZ.body.Visibility != ObjectVisibility.Hidden)
+                if (lstHeliZMans[i].heliZ.body.Visibility != ObjectVisibility.None)
                 {
                     if (!lstHeliZMans[i].IsHurt)
                     {
@@ -447,7 +447,7 @@ namespace QualeNix
 
             for (int i = 0; i < lstHelis.Count; i++)
             {
-                if (lstHelis[i].hCop.body.Visibility != ObjectVisibility.Hidden)
+                if (lstHelis[i].hCop.body.Visibility != ObjectVisibility.None)
                 {
                     if (!lstHelis[i].IsItCollapsing)
                     {
@@ -478,7 +478,7 @@ namespace QualeNix
 
             for (int i = 0; i < lstHelis.Count; i++)
             {
-                if (lstHelis[i].hCop.body.Visibility != ObjectVisibility.Hidden)
+                if (lstHelis[i].hCop.body.Visibility != ObjectVisibility.None)
                 {
                     if (!lstHelis[i].IsItCollapsing)
                     {
@@ -714,7 +714,7 @@ namespace QualeNix
 
                             for (int j = 0; j < 1; j++)
                             {
-                                if (lstHelis[i].ammoBullets[0].bulletBody.body.Visibility == ObjectVisibility.Hidden)
+                                if (lstHelis[i].ammoBullets[0].bulletBody.body.Visibility == ObjectVisibility.None)
                                 {
                                     lstHelis[i].ammoBullets[0].bulletBody.body.Visibility = ObjectVisibility.Rendered;
 
@@ -760,7 +760,7 @@ namespace QualeNix
 
                         
 
-                        if (lstHelis[i].fireEff.body.Visibility == ObjectVisibility.Hidden)
+                        if (lstHelis[i].fireEff.body.Visibility == ObjectVisibility.None)
                         {
                             lstHelis[i].fireEff.body.Visibility = ObjectVisibility.Rendered;
                             lstHelis[i].fireEff.scales =  new Vector3(8f, 5f, 8f);
@@ -805,11 +805,11 @@ namespace QualeNix
 
                         if (lstHelis[i].hCop.position.Y < (lstHelis[i].collapsingStartVec.Y - 100f))
                         {
-                            lstHelis[i].hCop.body.Visibility = ObjectVisibility.Hidden;
-                            lstHelis[i].topPropeller.body.Visibility = ObjectVisibility.Hidden;
-                            lstHelis[i].frontPropeller.body.Visibility = ObjectVisibility.Hidden;
+                            lstHelis[i].hCop.body.Visibility = ObjectVisibility.None;
+                            lstHelis[i].topPropeller.body.Visibility = ObjectVisibility.None;
+                            lstHelis[i].frontPropeller.body.Visibility = ObjectVisibility.None;
 
-                            lstHelis[i].fireEff.body.Visibility = ObjectVisibility.Hidden;
+                            lstHelis[i].fireEff.body.Visibility = ObjectVisibility.None;
 
                             lstHelis[i].IsAlive = false;
                             NoOfHelisShot++;
@@ -853,7 +853,7 @@ namespace QualeNix
             {
                 for (int i = 0; i < lstHelis[j].ammoBullets.Count; i++)
                 {
-                    if (lstHelis[j].ammoBullets[i].bulletBody.body.Visibility != ObjectVisibility.Hidden)
+                    if (lstHelis[j].ammoBullets[i].bulletBody.body.Visibility != ObjectVisibility.None)
                     {
                         //use the Bullet localizedRay
 
@@ -868,7 +868,7 @@ namespace QualeNix
                         if (dist1 > 600f)
                         {
                             lstHelis[j].ammoBullets[i].IsActive = false;
-                            lstHelis[j].ammoBullets[i].bulletBody.body.Visibility = ObjectVisibility.Hidden;
+                            lstHelis[j].ammoBullets[i].bulletBody.body.Visibility = ObjectVisibility.None;
                         }
 
                         //update the world to evoke the bullet movement
@@ -1048,7 +1048,7 @@ namespace QualeNix
             {
                 for (int j = 0; j < lstRoofZombs.Count; j++)
                 {
-                    if (lstRoofZombs[j].roofZ.body.Visibility != ObjectVisibility.Hidden)
+                    if (lstRoofZombs[j].roofZ.body.Visibility != ObjectVisibility.None)
                     {
 
                         if (!lstRoofZombs[j].IsFreezed)
@@ -1073,7 +1073,7 @@ namespace QualeNix
 
                 for (int j = 0; j < lstSlidingZombs.Count; j++)
                 {
-                    if (lstSlidingZombs[j].slidingZ.body.Visibility != ObjectVisibility.Hidden)
+                    if (lstSlidingZombs[j].slidingZ.body.Visibility != ObjectVisibility.None)
                     {
 
                         if (!lstSlidingZombs[j].IsFreezed)

@@ -156,7 +156,7 @@ namespace QualeNix
             Model AimForFPSModel = Content.Load<Model>("Models/AimFPS/aim_0.25_radious_3inZ");
             SceneEnv.AimForFPS = new SunburnObject(AimForFPSModel);
             SceneEnv.AimForFPS.body.UpdateType = UpdateType.Dynamic;
-            SceneEnv.AimForFPS.body.Visibility = ObjectVisibility.RenderedNotCastShadows;
+            SceneEnv.AimForFPS.body.Visibility = ObjectVisibility.Rendered;
             
             SceneEnv.AimForFPS.scales = new Vector3(0.05f, 0.05f, 1f);
             SceneEnv.AimForFPS.body.World = Matrix.CreateScale(0.05f) * Matrix.CreateRotationY(MathHelper.ToRadians(180f)) * Matrix.CreateTranslation(new Vector3(200f, 3.5f, -200f)) * worldscale;

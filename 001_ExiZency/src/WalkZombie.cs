@@ -816,7 +816,7 @@ new Vector3(0f, 402f, 95f)};
                     speed = 0.1f + (RandomVarClass.GetRandomFloat() / 50);
                     deathSoundDone = false;
 
-                    body.AnimationSceneObject.Visibility = ObjectVisibility.FullyVisible;
+                    body.AnimationSceneObject.Visibility = (ObjectVisibility)7;
                     state = WalkZombieState.Walk;
                 }
                 else

@@ -636,7 +636,7 @@ namespace QualeNix
                     this.speed = 0.04f + RandomVarClass.GetRandomFloat() / 50;
                     this.speedChangeCT.timeFlagStart = false;
                     this.deathSoundDone = false;
-                    this.body.AnimationSceneObject.Visibility = ObjectVisibility.RenderAll;
+                    this.body.AnimationSceneObject.Visibility = (ObjectVisibility)7;
                     this.state = ZombieState.Crawl;
                 }
                 else

@@ -2592,7 +2592,7 @@ namespace Zombominous
 
                     fireBallDistance = 40 + 2 * SceneEnv.currentLevel;
                     deathSoundDone = false;
-                    body.AnimationSceneObject.Visibility = ObjectVisibility.RenderAll;
+                    body.AnimationSceneObject.Visibility = (ObjectVisibility)7;
                     body.position += Vector3.Zero;
                     if (ToDecideToHangOrNot != 0)
                     {
