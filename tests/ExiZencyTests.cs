@@ -548,6 +548,6 @@ public class ExiZencyTests : IDisposable
         Assert.True(SceneEnv.IsHeliZManCloseBy);
         Assert.Equal(("50", scale + 0.1f), (SceneEnv.scoreString, SceneEnv.showScoreScale));
         Assert.Equal((SceneEnv.PlayerHealth.ToString(), SceneEnv.BloodSplatterCount.ToString(), "2000"), (SceneEnv.StringPlayerHealth, SceneEnv.StringBloodSplatterCount, SceneEnv.StringNoOfBulletsLeft));
-        Assert.Equal(SceneEnv.GetAStringForGunMenFloor().ToString(), SceneEnv.StringCVLFLoorNumber);
+        Assert.Equal(SceneEnv.GetGunMenFloorNumber().ToString(), SceneEnv.StringCVLFLoorNumber);
     }
 }

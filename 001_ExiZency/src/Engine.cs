@@ -21,7 +21,7 @@ namespace QualeNix
         // -Z at yaw 0) and the cameras turn them by the player's yaw minus pi, so a negative Z
         // here ends up behind the player.
         // third-person camera: behind and above the avatar, looking at it
-        public static Vector3 thirdPartyReference = new Vector3(0, 4, -8);
+        public static Vector3 thirdPersonReference = new Vector3(0, 4, -8);
         // the head: the height of MafiaGame's first-person camera (StarterGame.HeroMovement.cs ProcessCameraInput)
         public static Vector3 avatarHeadOffset = new Vector3(0, 2.5f, 0);
 

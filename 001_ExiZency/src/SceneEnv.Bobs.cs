@@ -189,7 +189,7 @@ namespace QualeNix
             }
         }
 
-        public static BoundingBox ReturnBoxindBoxWithInRange(Vector3 localPos, Vector3 localOffset, Vector3 localBBSize)
+        public static BoundingBox ReturnBoundingBoxWithInRange(Vector3 localPos, Vector3 localOffset, Vector3 localBBSize)
         {
             return new BoundingBox((localPos + localOffset) - localBBSize / 2, (localPos + localOffset) + localBBSize / 2);
         }
@@ -579,7 +579,7 @@ namespace QualeNix
             }
         }
 
-        public static bool CheckCollwidOuterBoundaryBB(Vector3 pos)
+        public static bool IsInsideOuterBoundary(Vector3 pos)
         {
             if (levelOuterBoundaryBB.Contains(pos)!=ContainmentType.Contains)
             {

@@ -56,7 +56,7 @@ namespace QualeNix
             }
         }
 
-        public static int GetAStringForGunMenFloor()
+        public static int GetGunMenFloorNumber()
         {
             if (RoofZombieManLocation == 0)
             {
@@ -75,7 +75,7 @@ namespace QualeNix
         }
 
         //setting for each floor in the building
-        public static int GetAStringForFloor()
+        public static int GetFloorNumber()
         {
             switch (BuildingBlockNumber[currentLevel])
             {
@@ -244,7 +244,7 @@ namespace QualeNix
                         {
                             if (pistolGun.lstBullets[j].IsActive == true)
                             {
-                                if (pistolGun.lstBullets[j].bulletRay.Intersects(ReturnBoxindBoxWithInRange(lstSlidingZombs[i].slidingZ.position, slideZOffset, slideZBBSize)).HasValue == true)
+                                if (pistolGun.lstBullets[j].bulletRay.Intersects(ReturnBoundingBoxWithInRange(lstSlidingZombs[i].slidingZ.position, slideZOffset, slideZBBSize)).HasValue == true)
                                 {
                                     pistolGun.lstBullets[j].bulletBody.body.Visibility = ObjectVisibility.None;
                                     pistolGun.lstBullets[j].bulletBody.position = Engine.playerPosition;
@@ -533,7 +533,7 @@ namespace QualeNix
                         {
                             if (pistolGun.lstBullets[j].IsActive == true)
                             {
-                                if (pistolGun.lstBullets[j].bulletRay.Intersects(ReturnBoxindBoxWithInRange(lstHeliZMans[i].heliZ.position, heliZOffset, heliZBBSize)).HasValue == true)
+                                if (pistolGun.lstBullets[j].bulletRay.Intersects(ReturnBoundingBoxWithInRange(lstHeliZMans[i].heliZ.position, heliZOffset, heliZBBSize)).HasValue == true)
                                 {
                                     pistolGun.lstBullets[j].bulletBody.body.Visibility = ObjectVisibility.None;
                                     pistolGun.lstBullets[j].bulletBody.position = Engine.playerPosition;
@@ -665,7 +665,7 @@ namespace QualeNix
                         {
                             if (pistolGun.lstBullets[j].IsActive == true)
                             {
-                                if (pistolGun.lstBullets[j].bulletRay.Intersects(ReturnBoxindBoxWithInRange(lstHeliBarrels[i].Barrel.position, barrelOffset, barrelBBSize)).HasValue == true)
+                                if (pistolGun.lstBullets[j].bulletRay.Intersects(ReturnBoundingBoxWithInRange(lstHeliBarrels[i].Barrel.position, barrelOffset, barrelBBSize)).HasValue == true)
                                 {
                                     pistolGun.lstBullets[j].bulletBody.body.Visibility = ObjectVisibility.None;
                                     pistolGun.lstBullets[j].bulletBody.position = Engine.playerPosition;

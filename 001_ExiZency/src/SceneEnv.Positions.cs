@@ -461,21 +461,21 @@ namespace QualeNix
             return (center + new Vector3((float)(radius * Math.Cos(angle)), 1f, (float)(radius * Math.Sin(angle))));
         }
 
-        public static int GetTheBuildingNumber(int Numero)
+        public static int GetTheBuildingNumber(int ladderNumber)
         {
-            if (Numero >= 0 && Numero < 2)
+            if (ladderNumber >= 0 && ladderNumber < 2)
             {
                 return 1;
             }
-            else if (Numero >= 2 && Numero < 4)
+            else if (ladderNumber >= 2 && ladderNumber < 4)
             {
                 return 2;
             }
-            else if (Numero >= 4 && Numero < 6)
+            else if (ladderNumber >= 4 && ladderNumber < 6)
             {
                 return 3;
             }
-            else if (Numero >= 6 && Numero <= 7)
+            else if (ladderNumber >= 6 && ladderNumber <= 7)
             {
                 return 4;
             }

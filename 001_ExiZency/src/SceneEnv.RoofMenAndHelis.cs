@@ -59,7 +59,7 @@ namespace QualeNix
                                 {
                                     if (pistolGun.lstBullets[j].IsActive)
                                     {
-                                        if (pistolGun.lstBullets[j].bulletRay.Intersects(ReturnBoxindBoxWithInRange(lstRoofZombs[i].roofZ.position, roofZOffset, roofZBBSize)).HasValue)
+                                        if (pistolGun.lstBullets[j].bulletRay.Intersects(ReturnBoundingBoxWithInRange(lstRoofZombs[i].roofZ.position, roofZOffset, roofZBBSize)).HasValue)
                                         {
                                             pistolGun.lstBullets[j].bulletBody.body.Visibility = ObjectVisibility.None;
                                             pistolGun.lstBullets[j].bulletBody.position = Engine.playerPosition;
@@ -261,7 +261,7 @@ namespace QualeNix
                         {
                             if (pistolGun.lstBullets[j].IsActive)
                             {
-                                if (pistolGun.lstBullets[j].bulletRay.Intersects(ReturnBoxindBoxWithInRange(lstRoofZombs[i].roofZ.position, roofZOffset, roofZBBSize)).HasValue)
+                                if (pistolGun.lstBullets[j].bulletRay.Intersects(ReturnBoundingBoxWithInRange(lstRoofZombs[i].roofZ.position, roofZOffset, roofZBBSize)).HasValue)
                                 {
                                     pistolGun.lstBullets[j].bulletBody.body.Visibility = ObjectVisibility.None;
                                     pistolGun.lstBullets[j].bulletBody.position = Engine.playerPosition;

@@ -108,11 +108,11 @@ namespace QualeNix
             StringBloodSplatterCount = BloodSplatterCount.ToString();
             StringNoOfBulletsLeft = pistolGun.totalBullets.ToString();
             StringNoOfMissilesPresent = NoOfMissilesPresent.ToString();
-            StringNoOfWhatBobsPresent = NoOfWhackBobsPresent.ToString();
+            StringNoOfWhackBobsPresent = NoOfWhackBobsPresent.ToString();
             StringNoOfGreaseBobsPresent = NoOfGreaseBobsPresent.ToString();
             StringNoOfElectricBobsPresent = NoOfElectricBobsPresent.ToString();
             StringCVL0Health = lstCivilians[0].Health.ToString();
-            StringCVLFLoorNumber = GetAStringForGunMenFloor().ToString();
+            StringCVLFLoorNumber = GetGunMenFloorNumber().ToString();
         }//public static void Update()
 
         public static void PlayGameHoverSound()

@@ -145,7 +145,7 @@ namespace QualeNix
             SceneEnv.gunAmmoVec2, Color.White);
             globalSpriteBatch.DrawString(smallFont1, SceneEnv.StringNoOfMissilesPresent,
             SceneEnv.rocketAmmoVec2, Color.White);
-            globalSpriteBatch.DrawString(smallFont1, SceneEnv.StringNoOfWhatBobsPresent,
+            globalSpriteBatch.DrawString(smallFont1, SceneEnv.StringNoOfWhackBobsPresent,
             SceneEnv.freezBombVec2, Color.White);
             globalSpriteBatch.DrawString(smallFont1, SceneEnv.StringNoOfElectricBobsPresent,
             SceneEnv.elecBombVec2, Color.White);
@@ -228,7 +228,7 @@ namespace QualeNix
         {
             if (SceneEnv.IsLvlStartCvlTexEffectDisplayed)
             {
-                if (!effectNotStarted)
+                if (!effectSecondHalf)
                 {
                     effectCounter1 += 2;
                     SceneEnv.civilianLocVec = GiveARectangleCoursePoints(
@@ -236,7 +236,7 @@ namespace QualeNix
                     if (effectCounter1 > 10)
                     {
                         effectCounter1 = 0;
-                        effectNotStarted = true;
+                        effectSecondHalf = true;
                     }
                 }
                 else
@@ -247,7 +247,7 @@ namespace QualeNix
                     if (effectCounter1 > 10)
                     {
                         effectCounter1 = 0;
-                        effectNotStarted = false;
+                        effectSecondHalf = false;
 
                         SceneEnv.IsLvlStartCvlTexEffectDisplayed = false;
                         Engine.GameSound.SoundName = "merge_1";
@@ -658,7 +658,7 @@ namespace QualeNix
             //  because the bones which are not animated still need to have a value. 
             //  We can then only overwrite the animated bones since we know their new 
             //  positions and rotations for this frame.
-            IList<Matrix> agtpPose = renderer.BindPose;
+            IList<Matrix> bindPose = renderer.BindPose;
 
             // Get a list a bone hierarchy
             IList<int> parentBones = renderer.ParentBones;
@@ -671,7 +671,7 @@ namespace QualeNix
 
                 // Concatenate each bone transform from avatar with bone transforms from animation pose
                 // and the concatenate with parent bone transform
-                boneToUpdate[i] = Matrix.Multiply(Matrix.Multiply((Matrix)animationPose[i], (Matrix)agtpPose[i]), parentTransform);
+                boneToUpdate[i] = Matrix.Multiply(Matrix.Multiply((Matrix)animationPose[i], (Matrix)bindPose[i]), parentTransform);
             }
         }
 

@@ -691,7 +691,7 @@ namespace QualeNix
         public void CheckCollisionForHero(Vector3 tempPos)
         {
             if (
-                SceneEnv.CheckCollwidOuterBoundaryBB(Engine.playerPosition + tempPos)
+                SceneEnv.IsInsideOuterBoundary(Engine.playerPosition + tempPos)
 
                 )
             {

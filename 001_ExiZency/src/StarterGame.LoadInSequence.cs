@@ -173,7 +173,7 @@ namespace QualeNix
             baseBallBatModel = Content.Load<Model>("Models/AvatarProps/baseball_bat_model");
             Model bulletModel = Content.Load<Model>("Models/Bullets/bullet");            
 
-            Model ElecBobBulletModel = Content.Load<Model>("Models/EBob/electric_bomb5");
+            Model WhackBobBulletModel = Content.Load<Model>("Models/EBob/electric_bomb5");
             Model GreasyBobBulletModel = Content.Load<Model>("Models/EBob/electric_bomb6");
             Model ElectBobBulletModel = Content.Load<Model>("Models/EBob/electric_bomb6");
             Model MissileBulletModel = Content.Load<Model>("Models/Missiles/aa_missile");
@@ -207,7 +207,7 @@ namespace QualeNix
             for (int i = 0; i < 20; i++) //Whack Bob gun Bullets
             {
                 Bullet ABullet = new Bullet();
-                ABullet.bulletBody = new SunburnObject(ElecBobBulletModel);
+                ABullet.bulletBody = new SunburnObject(WhackBobBulletModel);
                 ABullet.bulletBody.body.UpdateType = UpdateType.Dynamic;
                 ABullet.bulletBody.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
                 ABullet.bulletBody.body.World = Matrix.CreateScale(1f) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * worldscale;

@@ -115,7 +115,7 @@ namespace QualeNix
                 {
                     if (SceneEnv.lstHelis[j].IsAlive && !SceneEnv.lstHelis[j].IsItCollapsing)
                     {
-                        if (SceneEnv.pistolGun.lstBullets[i].bulletRay.Intersects(SceneEnv.ReturnBoxindBoxWithInRange(SceneEnv.lstHelis[j].hCop.position, SceneEnv.heliBBOffset, SceneEnv.heliBBBBSize)).HasValue)
+                        if (SceneEnv.pistolGun.lstBullets[i].bulletRay.Intersects(SceneEnv.ReturnBoundingBoxWithInRange(SceneEnv.lstHelis[j].hCop.position, SceneEnv.heliBBOffset, SceneEnv.heliBBSize)).HasValue)
                         {                            
                             SceneEnv.lstHelis[j].Health -= 5f;
                             SceneEnv.pistolGun.lstBullets[i].IsActive = false;
@@ -234,7 +234,7 @@ namespace QualeNix
                 {
                     if (SceneEnv.lstHelis[j].IsAlive && !SceneEnv.lstHelis[j].IsItCollapsing)
                     {
-                        if (SceneEnv.lstMissileBullets[i].bulletRay.Intersects(SceneEnv.ReturnBoxindBoxWithInRange(SceneEnv.lstHelis[j].hCop.position, SceneEnv.heliBBOffset, SceneEnv.heliBBBBSize)).HasValue)
+                        if (SceneEnv.lstMissileBullets[i].bulletRay.Intersects(SceneEnv.ReturnBoundingBoxWithInRange(SceneEnv.lstHelis[j].hCop.position, SceneEnv.heliBBOffset, SceneEnv.heliBBSize)).HasValue)
                         {                            
                             SceneEnv.lstHelis[j].Health -= moveScale;
                             SceneEnv.lstMissileBullets[i].IsActive = false;
@@ -263,7 +263,7 @@ namespace QualeNix
                 {
                     if (!SceneEnv.lstHeliZMans[j].IsHurt)
                     {
-                        if (SceneEnv.lstMissileBullets[i].bulletRay.Intersects(SceneEnv.ReturnBoxindBoxWithInRange(SceneEnv.lstHeliZMans[j].heliZ.position, SceneEnv.heliZOffset, SceneEnv.heliZBBSize)).HasValue)
+                        if (SceneEnv.lstMissileBullets[i].bulletRay.Intersects(SceneEnv.ReturnBoundingBoxWithInRange(SceneEnv.lstHeliZMans[j].heliZ.position, SceneEnv.heliZOffset, SceneEnv.heliZBBSize)).HasValue)
                         {                            
                             SceneEnv.lstMissileBullets[i].bulletBody.body.Visibility = ObjectVisibility.None;
                             SceneEnv.lstMissileBullets[i].bulletBody.position = Engine.playerPosition;

@@ -311,7 +311,7 @@ namespace QualeNix
         float dist;
         Vector3 positionVec1;
         Vector3 lastBulletPosition = new Vector3(0, 0, 0);
-        bool effectNotStarted;
+        bool effectSecondHalf;
         //End of Efffect Blast for zombies
         //ZombieStuff End
 

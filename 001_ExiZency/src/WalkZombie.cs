@@ -274,7 +274,7 @@ new Vector3(88f,402f,30f)};
 
         Vector3 deathShakeIncr = new Vector3(0.5f, 0.2f, 0.5f);
 
-        Vector3[] targetVers = new Vector3[] { new Vector3(0f, 202f, 130f),
+        Vector3[] roofTargets = new Vector3[] { new Vector3(0f, 202f, 130f),
 new Vector3(0f, 402f, 95f)};
 
         Vector3 vectorTemp;
@@ -637,7 +637,7 @@ new Vector3(0f, 402f, 95f)};
 
                     if (Vector3.Distance(body.position, targetPosition) < 1f)
                     {
-                        if (Vector3.Distance(body.position, targetVers[roofNumber]) < 1f)
+                        if (Vector3.Distance(body.position, roofTargets[roofNumber]) < 1f)
                         {
                             state = WalkZombieState.Attack;
                         }

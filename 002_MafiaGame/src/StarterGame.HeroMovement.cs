@@ -110,7 +110,7 @@ namespace Zombominous
             if (!Engine.fpsCamOn)
             {
                 rotationMatrix = MathUtil.Vector3ToMatrix(Engine.playerRotation - rotationOffset);
-                transformedReference = Vector3.Transform(Engine.thirdPartyReference, rotationMatrix);
+                transformedReference = Vector3.Transform(Engine.thirdPersonReference, rotationMatrix);
                 Camera.viewPosition = transformedReference + Engine.playerPosition;
                 return Matrix.CreateLookAt(Camera.viewPosition, Engine.playerPosition, Vector3.Up);
             }else

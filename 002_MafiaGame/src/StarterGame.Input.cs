@@ -474,7 +474,7 @@ namespace Zombominous
         /*Check Collision in one direction.."Parameter: Direction"*/
         public void CheckCollisionForHero(Vector3 tempPos)
         {
-            if (SceneEnv.CheckCollwidOuterBoundaryBB(Engine.playerPosition + tempPos))
+            if (SceneEnv.IsInsideOuterBoundary(Engine.playerPosition + tempPos))
             {
                 calcTempPosition = Engine.playerPosition;
                 Engine.playerPosition += tempPos;
