@@ -12,7 +12,7 @@ namespace QualeNix
         // down to HighestZoom. 50 is the FOV the turn speed is scaled to (rotationSpeed * FOV / 50).
         public static float LowestZoom = 50;
         public static float HighestZoom = 10;
-        public static float FOV = 50;
+        public static float FOV = LowestZoom;
         public static bool IsZoomed;
 
         // the callers change .X/.Y/.Z in place

@@ -7,7 +7,7 @@ namespace QualeNix
     public class GamepadDevice
     {
         // each pad's state when its last device was made, so that a new device can tell a release
-        private static GamePadState[] lastStates = new GamePadState[4];
+        private static GamePadState[] lastStates = new GamePadState[InputState.MaxInputs];
 
         public PlayerIndex PlayerIndex;
         private GamePadState lastState;

@@ -3,7 +3,7 @@ using Microsoft.Xna.Framework.Graphics;
 
 namespace QualeNix
 {
-    // One item of a MenuScreene (the code never names this type; it is what lstMenuItems holds)
+    // One item of a MenuScreene, as its lstMenuItems holds them
     public class MenuItem
     {
         public string ItemName;

@@ -17,7 +17,7 @@ namespace QualeNix
                     {
                         if (lstWhackBobBullets[i].bulletRay.Intersects(lstBuildingPlanesSet1[j]).HasValue)
                         {
-                            distancePlaneCollision = (float)lstWhackBobBullets[i].bulletRay.Intersects(lstBuildingPlanesSet1[j]).Value;
+                            distancePlaneCollision = lstWhackBobBullets[i].bulletRay.Intersects(lstBuildingPlanesSet1[j]).Value;
 
                             if (distancePlaneCollision < 400.0f)
                             {
@@ -53,7 +53,7 @@ namespace QualeNix
                     {
                         if (lstGreaseBobBullets[i].bulletRay.Intersects(lstBuildingPlanesSet1[j]).HasValue)
                         {
-                            distancePlaneCollision = (float)lstGreaseBobBullets[i].bulletRay.Intersects(lstBuildingPlanesSet1[j]).Value;
+                            distancePlaneCollision = lstGreaseBobBullets[i].bulletRay.Intersects(lstBuildingPlanesSet1[j]).Value;
 
                             if (distancePlaneCollision < 400.0f)
                             {
@@ -90,7 +90,7 @@ namespace QualeNix
                     {
                         if (lstElectricBobBullets[i].bulletRay.Intersects(lstBuildingPlanesSet1[j]).HasValue)
                         {
-                            distancePlaneCollision = (float)lstElectricBobBullets[i].bulletRay.Intersects(lstBuildingPlanesSet1[j]).Value;
+                            distancePlaneCollision = lstElectricBobBullets[i].bulletRay.Intersects(lstBuildingPlanesSet1[j]).Value;
 
                             if (distancePlaneCollision < 400.0f)
                             {
@@ -232,7 +232,7 @@ namespace QualeNix
             }
         }
 
-        // ElectineroBob functions
+        // ElectricBob functions
 
         public static void UpdateElectricBobs()
         {
@@ -534,8 +534,7 @@ namespace QualeNix
 
         public static Vector2 Convert3DTo2D(Vector3 vector3D)
         {
-            Vector2 result;
-            result = new Vector2();
+            Vector2 result = new Vector2();
             Vector4 vector4 = Vector4.Transform(vector3D, Camera.view * Camera.projection);
             if (vector4.Z > 0.0f)
             {

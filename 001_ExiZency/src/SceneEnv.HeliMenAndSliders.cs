@@ -11,21 +11,19 @@ namespace QualeNix
         public static Vector3 GetAPointOnTopOfCivilian()
         {
             midHeroPoint = lstCivilians[0].body.position;
-            Vector3 returnVector = RandomVarClass.GetRandomVector3(midHeroPoint - midHeroOffset, midHeroPoint + midHeroOffset) + midHeroHeight;
-            return returnVector;
+            return RandomVarClass.GetRandomVector3(midHeroPoint - midHeroOffset, midHeroPoint + midHeroOffset) + midHeroHeight;
         }
 
         public static Vector3 GetAPointOnTopOfHero()
         {
             midHeroPoint = (Engine.playerPosition * 3.0f) / 4.0f;
-            Vector3 returnVector = RandomVarClass.GetRandomVector3(midHeroPoint - midHeroOffset, midHeroPoint + midHeroOffset) + midHeroHeight;
-            return returnVector;
+            return RandomVarClass.GetRandomVector3(midHeroPoint - midHeroOffset, midHeroPoint + midHeroOffset) + midHeroHeight;
         }
         
 
         public static String GetAStringOfLevelBuildingSide()
         {
-           switch ((int)LevelSideOriginal[currentLevel])
+           switch (LevelSideOriginal[currentLevel])
             {
                 case 0:
                     return "South";

@@ -157,7 +157,7 @@ namespace QualeNix
                         if (lstRoofZombs[i].roofZ.rotation.X < 1.57f)
                         {
                             lstRoofZombs[i].roofZ.rotation += heliZRotIncr;
-                            lstRoofZombs[i].roofZ.rotation += (float)i * heliZYRotRandomIncr;
+                            lstRoofZombs[i].roofZ.rotation += i * heliZYRotRandomIncr;
                         }
 
                         lstRoofZombs[i].roofZ.position -= new Vector3(0f, 0.001f, 0f);
@@ -862,7 +862,7 @@ namespace QualeNix
                         lstHelis[j].ammoBullets[i].bulletBody.position += ((lstHelis[j].ammoBullets[i].bulletRay.Direction * 15));
 
 
-                        dist1 = Vector3.Distance(((SceneEntity)lstHelis[j].ammoBullets[i].bulletBody.body).World.Translation, lstHelis[j].ammoBullets[i].startPos);
+                        dist1 = Vector3.Distance(lstHelis[j].ammoBullets[i].bulletBody.body.World.Translation, lstHelis[j].ammoBullets[i].startPos);
 
 
                         if (dist1 > 600f)

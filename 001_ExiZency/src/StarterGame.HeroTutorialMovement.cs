@@ -529,7 +529,6 @@ namespace QualeNix
 
 
 
-        //helper func v33
         public void UpdateTheVibration()
         {
             if (Engine.gamePadDevice != null)
@@ -551,7 +550,6 @@ namespace QualeNix
             }
         }
 
-        //helper func v34
         public void MakeTheZeroVibration()
         {
 
@@ -563,7 +561,6 @@ namespace QualeNix
 
         }
 
-        //helper func v76
         public Vector2 Convert3DTo2D(Vector3 vector3D)
         {
             Vector2 vector2D = new Vector2();
@@ -586,7 +583,6 @@ namespace QualeNix
         }
 
 
-        //helper func v65
         public void TestVariousKeyBoardInputs()
         {
             if (input.IsNewButtonPress(Buttons.LeftTrigger, PlayerIndex.One,out playerIndex))

@@ -466,9 +466,7 @@ namespace QualeNix
         }
         private Rectangle GiveARectangleCoursePoints(Rectangle inputRec, int Incr)
         {
-            Rectangle Loc;
-            Loc = new Rectangle(inputRec.X + Incr, inputRec.Y + Incr, inputRec.Width + Incr, inputRec.Height + Incr);
-            return Loc;
+            return new Rectangle(inputRec.X + Incr, inputRec.Y + Incr, inputRec.Width + Incr, inputRec.Height + Incr);
         }
 
         private void DrawShoppingScreens()
@@ -671,7 +669,7 @@ namespace QualeNix
 
                 // Concatenate each bone transform from avatar with bone transforms from animation pose
                 // and the concatenate with parent bone transform
-                boneToUpdate[i] = Matrix.Multiply(Matrix.Multiply((Matrix)animationPose[i], (Matrix)bindPose[i]), parentTransform);
+                boneToUpdate[i] = Matrix.Multiply(Matrix.Multiply(animationPose[i], bindPose[i]), parentTransform);
             }
         }
 

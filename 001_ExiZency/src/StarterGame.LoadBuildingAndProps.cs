@@ -25,8 +25,7 @@ namespace QualeNix
        #region Game Effects
        private void LoadMachineGun()
        {
-           Model model = base.Content.Load<Model>("Models/AvatarProps/mechine_gun");
-           SceneEnv.machineGun = new SunburnObject(model);
+           SceneEnv.machineGun = new SunburnObject(Content.Load<Model>("Models/AvatarProps/mechine_gun"));
            SceneEnv.machineGun.body.UpdateType = UpdateType.Static;
            SceneEnv.machineGun.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
            SceneEnv.machineGun.scale = 1f;
@@ -40,8 +39,7 @@ namespace QualeNix
 
        private void LoadBazookaGun()
        {
-           Model model = base.Content.Load<Model>("Models/AvatarProps/aa_rocket_lancher");
-           SceneEnv.bazookaGun = new SunburnObject(model);
+           SceneEnv.bazookaGun = new SunburnObject(Content.Load<Model>("Models/AvatarProps/aa_rocket_lancher"));
            SceneEnv.bazookaGun.body.UpdateType = UpdateType.Static;
            SceneEnv.bazookaGun.body.Visibility = ObjectVisibility.Rendered;
            SceneEnv.bazookaGun.scale = 1f;
@@ -54,8 +52,7 @@ namespace QualeNix
 
        private void LoadCVLLocIndicator()
        {
-           Model model = base.Content.Load<Model>("Models/CvlIndModel/cube_10_model1");
-           SceneEnv.CvlLocationIndicator = new SunburnObject(model);
+           SceneEnv.CvlLocationIndicator = new SunburnObject(Content.Load<Model>("Models/CvlIndModel/cube_10_model1"));
            SceneEnv.CvlLocationIndicator.body.UpdateType = UpdateType.Static;
            SceneEnv.CvlLocationIndicator.body.Visibility = ObjectVisibility.Rendered; 
            SceneEnv.CvlLocationIndicator.scale = 1f;
@@ -66,8 +63,7 @@ namespace QualeNix
 
        private void LoadElevator()
        {
-           Model model = base.Content.Load<Model>("Models/LiftBase/lift_base");
-           SceneEnv.civilianElevator = new SunburnObject(model);
+           SceneEnv.civilianElevator = new SunburnObject(Content.Load<Model>("Models/LiftBase/lift_base"));
            SceneEnv.civilianElevator.body.UpdateType = UpdateType.Static;
            SceneEnv.civilianElevator.body.Visibility = ObjectVisibility.Rendered;
            SceneEnv.civilianElevator.scales = new Vector3(1f,2f,1f);

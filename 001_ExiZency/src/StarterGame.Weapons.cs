@@ -52,8 +52,6 @@ namespace QualeNix
             localHeadOffset = Vector3.Transform(Engine.avatarHeadOffset, bulletRot);
 
             localTransformedReference = Vector3.Transform(new Vector3(0f, 0f, 1f), bulletRot);
-
-            localTransformedReference = Vector3.Transform(new Vector3(0f, 0f, 1f), bulletRot);
             currentPos +=localTransformedCurrentPos;
             heading = currentPos + localTransformedReference;
             SceneEnv.pistolGun.lstBullets[i].bulletRay.Position = currentPos;
@@ -169,8 +167,6 @@ namespace QualeNix
             newBulletRot = new Vector3(0, Engine.playerRotation.Y, -Engine.aimRotation.X);
             bulletRot = MathUtil.Vector3ToMatrix(currentRot-rotationOffset);
             localHeadOffset = Vector3.Transform(Engine.avatarHeadOffset, bulletRot);
-
-            localTransformedReference = Vector3.Transform(new Vector3(0f, 0f, 1f), bulletRot);
 
             localTransformedReference = Vector3.Transform(new Vector3(0f, 0f, 1f), bulletRot);
             currentPos +=localTransformedCurrentPos;
@@ -306,8 +302,6 @@ namespace QualeNix
             localHeadOffset = Vector3.Transform(Engine.avatarHeadOffset, bulletRot);
 
             localTransformedReference = Vector3.Transform(new Vector3(0f, 0f, 1f), bulletRot);
-
-            localTransformedReference = Vector3.Transform(new Vector3(0f, 0f, 1f), bulletRot);
             currentPos +=localTransformedCurrentPos;
             heading = currentPos + localTransformedReference;
             SceneEnv.lstElectricBobBullets[i].bulletRay.Position = currentPos;
@@ -378,8 +372,6 @@ namespace QualeNix
             newBulletRot = new Vector3(0, Engine.playerRotation.Y, -Engine.aimRotation.X);
             bulletRot = MathUtil.Vector3ToMatrix(currentRot-rotationOffset);
             localHeadOffset = Vector3.Transform(Engine.avatarHeadOffset, bulletRot);
-
-            localTransformedReference = Vector3.Transform(new Vector3(0f, 0f, 1f), bulletRot);
 
             localTransformedReference = Vector3.Transform(new Vector3(0f, 0f, 1f), bulletRot);
             currentPos +=localTransformedCurrentPos;
@@ -453,8 +445,6 @@ namespace QualeNix
             newBulletRot = new Vector3(0, Engine.playerRotation.Y, -Engine.aimRotation.X);
             bulletRot = MathUtil.Vector3ToMatrix(currentRot-rotationOffset);
             localHeadOffset = Vector3.Transform(Engine.avatarHeadOffset, bulletRot);
-
-            localTransformedReference = Vector3.Transform(new Vector3(0f, 0f, 1f), bulletRot);
 
             localTransformedReference = Vector3.Transform(new Vector3(0f, 0f, 1f), bulletRot);
             currentPos +=localTransformedCurrentPos;

@@ -585,7 +585,7 @@ namespace QualeNix
             // Loads a custom ContentRepository that holds a collection of Content.  
 
             
-            contentRepository = (ContentRepository)Content.Load<ContentRepository>("Content");
+            contentRepository = Content.Load<ContentRepository>("Content");
            
             
             
@@ -612,7 +612,7 @@ namespace QualeNix
             #region SceneRelated Contents
             environment =
 
-            (SceneEnvironment)Content.Load<SceneEnvironment>("Environment/Environment");
+            Content.Load<SceneEnvironment>("Environment/Environment");
             #endregion
             
         }

@@ -544,7 +544,7 @@ new Vector3(0f, 402f, 95f)};
                         curPos = body.position;
                         dirVec3 = targetPosition;
 
-                        nextPos = Vector3.Normalize(dirVec3 - curPos) * ((float)( 0.02f));
+                        nextPos = Vector3.Normalize(dirVec3 - curPos) * 0.02f;
 
                         body.position += nextPos;
                     }

@@ -831,7 +831,6 @@ namespace QualeNix
 
         public void DetermineZombiePositionsForAllLevels()
         {
-            int levelNumber = SceneEnv.currentLevel;
             DetermineZombiePositionsPerLevels(SceneEnv.LevelBaseBuildingSide[SceneEnv.currentLevel], 0);
         }
 
@@ -854,10 +853,9 @@ namespace QualeNix
         public Vector3 GetPosInACircle(Vector3 center, int minRadius, int maxRadius, float angle)
         {
             int radius = RandomVarClass.GetRandomInt(minRadius, maxRadius);
-            Vector3 tResultVec3 =new  Vector3((float)(radius * Math.Cos(angle)),
+            return center + new  Vector3((float)(radius * Math.Cos(angle)),
                                               1 , 
                                               (float)(radius * Math.Sin(angle)));
-            return center + tResultVec3;
         }
             
 
