@@ -9,10 +9,10 @@ namespace QualeNix
     {
         private void LoadElectricBobs()
         {
-            Model tempModel = Content.Load<Model>("Models/EBob/electric_bomb1");
+            Model bobModel = Content.Load<Model>("Models/EBob/electric_bomb1");
             for (int i = 0; i < 10; i++)
             {
-                eBob1 = new ElectricBob(tempModel);
+                eBob1 = new ElectricBob(bobModel);
                 eBob1.eBob.body.UpdateType = UpdateType.Static;
                 eBob1.eBob.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
                 eBob1.eBob.body.World = Matrix.CreateScale(1f) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 30f, 350f)) * worldscale;
@@ -26,10 +26,10 @@ namespace QualeNix
         }
         private void LoadJellyBobs()
         {
-            Model tempModel = Content.Load<Model>("Models/EBob/electric_bomb6");
+            Model bobModel = Content.Load<Model>("Models/EBob/electric_bomb6");
             for (int i = 0; i < 10; i++)
             {
-                jBob1 = new JellyBob(tempModel);
+                jBob1 = new JellyBob(bobModel);
                 jBob1.jBob.body.UpdateType = UpdateType.Static;
                 jBob1.jBob.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
                 jBob1.jBob.body.World = Matrix.CreateScale(1f) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * worldscale;
@@ -43,12 +43,12 @@ namespace QualeNix
         }
         private void LoadDeathBobs()
         {
-            Model tempModel1 = Content.Load<Model>("Models/EBob/electric_bomb1");
-            Model tempModel2 = Content.Load<Model>("Models/EBob/electric_bomb2");
-            Model tempModel3 = Content.Load<Model>("Models/EBob/electric_bomb3");
+            Model frame1 = Content.Load<Model>("Models/EBob/electric_bomb1");
+            Model frame2 = Content.Load<Model>("Models/EBob/electric_bomb2");
+            Model frame3 = Content.Load<Model>("Models/EBob/electric_bomb3");
             for (int i = 0; i < 10; i++)
             {
-                dBob1 = new DeathBob(tempModel1,tempModel2,tempModel3);
+                dBob1 = new DeathBob(frame1,frame2,frame3);
                 dBob1.dBob1.body.UpdateType = UpdateType.Static;
                 dBob1.dBob1.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
                 dBob1.dBob1.body.World = Matrix.CreateScale(1f) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * worldscale;
@@ -71,10 +71,10 @@ namespace QualeNix
         }
         private void LoadZombieTraps()
         {
-            Model tempModel = Content.Load<Model>("Models/ZombieTrap/hand_granade1");
+            Model trapModel = Content.Load<Model>("Models/ZombieTrap/hand_granade1");
             for (int i = 0; i < 10; i++)
             {
-                zTrap1 = new ZombieTrap(tempModel);
+                zTrap1 = new ZombieTrap(trapModel);
                 zTrap1.zTrap.body.UpdateType = UpdateType.Static;
                 zTrap1.zTrap.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
                 zTrap1.zTrap.body.World = Matrix.CreateScale(1f) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * worldscale;
@@ -88,10 +88,10 @@ namespace QualeNix
 
         private void LoadHeliBarrels()
         {
-            Model tempModel = Content.Load<Model>("Models/Barrel/barrel_model_v001");
+            Model barrelModel = Content.Load<Model>("Models/Barrel/barrel_model_v001");
             for (int i = 0; i < 10; i++)
             {
-                hBarrel1 = new HeliBarrel(tempModel);
+                hBarrel1 = new HeliBarrel(barrelModel);
                 hBarrel1.Barrel.body.UpdateType = UpdateType.Static;
                 hBarrel1.Barrel.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
                 hBarrel1.Barrel.scale = 2f;
@@ -104,12 +104,12 @@ namespace QualeNix
 
         private void LoadHeliZMans()
         {
-            Model tempModel1 = Content.Load<Model>("Models/KhalifaParMan/Man/militant_with_gun_4");
-            Model tempModel2 = Content.Load<Model>("Models/KhalifaParMan/Parachute/perachute_model_4");
-            Model tempModel3 = Content.Load<Model>("Models/KhalifaParMan/Bullet/bullet_3");
+            Model manModel = Content.Load<Model>("Models/KhalifaParMan/Man/militant_with_gun_4");
+            Model parachuteModel = Content.Load<Model>("Models/KhalifaParMan/Parachute/perachute_model_4");
+            Model bulletModel = Content.Load<Model>("Models/KhalifaParMan/Bullet/bullet_3");
             for (int i = 0; i < 10; i++)
             {
-                hMan1 = new HeliZombie(tempModel1,tempModel2,tempModel3);
+                hMan1 = new HeliZombie(manModel,parachuteModel,bulletModel);
 
                 hMan1.heliZ.body.UpdateType = UpdateType.Static;
                 hMan1.heliZ.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
@@ -134,12 +134,12 @@ namespace QualeNix
 
         private void LoadRoofMans()
         {
-            Model tempModel1 = Content.Load<Model>("Models/KhalifaRoomMan/Man/militant_with_gun_5");
-            Model tempModel2 = Content.Load<Model>("Models/KhalifaRoomMan/Bullet/bullet_5");
-            Model tempModel3 = Content.Load<Model>("Models/KhalifaRoomMan/ZShockModel/electric_shok_5");
+            Model manModel = Content.Load<Model>("Models/KhalifaRoomMan/Man/militant_with_gun_5");
+            Model bulletModel = Content.Load<Model>("Models/KhalifaRoomMan/Bullet/bullet_5");
+            Model shockModel = Content.Load<Model>("Models/KhalifaRoomMan/ZShockModel/electric_shok_5");
             for (int i = 0; i < 20; i++)
             {
-                rMan1 = new RoofZombie(tempModel1,tempModel2, tempModel3);
+                rMan1 = new RoofZombie(manModel,bulletModel, shockModel);
 
                 rMan1.roofZ.body.UpdateType = UpdateType.Static;
                 rMan1.roofZ.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
@@ -164,14 +164,14 @@ namespace QualeNix
 
         private void LoadSlidingMans()
         {
-            Model tempModel1 = Content.Load<Model>("Models/SlidingMan/Man/militant_with_gun_3");
-            Model tempModel2 = Content.Load<Model>("Models/SlidingMan/Bullet/bullet_5");
-            Model tempModel3 = Content.Load<Model>("Models/SlidingMan/EShock/electric_shok_5");
-            Model tempModel4 = Content.Load<Model>("Models/SlidingMan/Rope/rope_model");
+            Model manModel = Content.Load<Model>("Models/SlidingMan/Man/militant_with_gun_3");
+            Model bulletModel = Content.Load<Model>("Models/SlidingMan/Bullet/bullet_5");
+            Model shockModel = Content.Load<Model>("Models/SlidingMan/EShock/electric_shok_5");
+            Model ropeModel = Content.Load<Model>("Models/SlidingMan/Rope/rope_model");
             
             for (int i = 0; i < 20; i++)
             {
-                sMan1 = new SlidingZombie(tempModel1,tempModel2, tempModel3, tempModel4);
+                sMan1 = new SlidingZombie(manModel,bulletModel, shockModel, ropeModel);
 
                 sMan1.slidingZ.body.UpdateType = UpdateType.Static;
                 sMan1.slidingZ.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
@@ -202,15 +202,15 @@ namespace QualeNix
 
         private void LoadHeliCopters()
         {
-            Model tempModel1 = Content.Load<Model>("Models/Heli/helicopter_body1");
-            Model tempModel2 = Content.Load<Model>("Models/Heli/helicopte_main_propeller");
-            Model tempModel3 = Content.Load<Model>("Models/Heli/mini_propeller");
-            Model tempModel4 = Content.Load<Model>("Models/KhalifaParMan/Bullet/bullet_3");
-            Model tempModel5 = Content.Load<Model>("Models/Heli/FireModel/flame_model");
+            Model bodyModel = Content.Load<Model>("Models/Heli/helicopter_body1");
+            Model topPropellerModel = Content.Load<Model>("Models/Heli/helicopte_main_propeller");
+            Model frontPropellerModel = Content.Load<Model>("Models/Heli/mini_propeller");
+            Model bulletModel = Content.Load<Model>("Models/KhalifaParMan/Bullet/bullet_3");
+            Model fireModel = Content.Load<Model>("Models/Heli/FireModel/flame_model");
            
             for (int i = 0; i < 4; i++)
             {
-                hCop1 = new HeliCop(tempModel1,tempModel2, tempModel3, tempModel5);
+                hCop1 = new HeliCop(bodyModel,topPropellerModel, frontPropellerModel, fireModel);
                 hCop1.hCop.body.UpdateType = UpdateType.Static;
                 hCop1.hCop.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
                 hCop1.hCop.body.World = Matrix.CreateScale(1f) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * worldscale;
@@ -244,7 +244,7 @@ namespace QualeNix
                 for (int j = 0; j < 1; j++)
                 {
                     Bullet newBullet = new Bullet();
-                    newBullet.bulletBody = new SunburnObject(tempModel4);
+                    newBullet.bulletBody = new SunburnObject(bulletModel);
                     newBullet.bulletBody.body.UpdateType = UpdateType.Static;
                     newBullet.bulletBody.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
                     newBullet.bulletBody.body.World = Matrix.CreateScale(1f) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * worldscale;
