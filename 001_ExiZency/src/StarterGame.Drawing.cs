@@ -206,7 +206,7 @@ namespace QualeNix
             }
         }
 
-        private Texture2D DrawRectangle(Color color)
+        private Texture2D CreateRectangleTexture(Color color)
         {
             Texture2D rect = new Texture2D(graphics.GraphicsDevice, 1, 1, true, SurfaceFormat.Color);
 

@@ -731,7 +731,7 @@ namespace QualeNix
 			animations[(int)animation].CurrentPosition = TimeSpan.Zero;
 			currentType = animation;
 		}
-		private void PlayRandomIdle()
+		private void PlayGunIdle()
 		{
 			PlayAnimation(AnimationType.GunIdle);
 		}

@@ -212,7 +212,7 @@ namespace QualeNix
                             SceneEnv.IsAvatarOnPoleClimbing = false;
                         }
 
-                        PlayRandomIdle();
+                        PlayGunIdle();
                     }
                 }
                 

@@ -275,7 +275,7 @@ namespace Zombominous
             this.currentType = animation;
         }
 
-        private void PlayRandomIdle()
+        private void PlayGunIdle()
         {
             PlayAnimation(AnimationType.GunIdle);
         }
@@ -629,7 +629,7 @@ namespace Zombominous
             }
         }
 
-        private Texture2D DrawRectangle(Color color)
+        private Texture2D CreateRectangleTexture(Color color)
         {
             Texture2D rect = new Texture2D(graphics.GraphicsDevice, 1, 1, true, SurfaceFormat.Color);
             Color[] colorData = { new Color(color.R, color.G, color.B, color.A) };

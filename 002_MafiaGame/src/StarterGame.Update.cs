@@ -247,7 +247,7 @@ namespace Zombominous
             for (int i = 0; i < 71; i++)
                 bonesWorldSpace.Add(Matrix.Identity);
             avatarWorld = Matrix.Identity;
-            PlayRandomIdle();
+            PlayGunIdle();
         }
 
         private void PrepareDeviceSettings(object sender, PreparingDeviceSettingsEventArgs e)
@@ -300,7 +300,7 @@ namespace Zombominous
                         {
                             SceneEnv.IsAvatarOnPoleClimbing = false;
                         }
-                        PlayRandomIdle();
+                        PlayGunIdle();
                     }
                 }
                 avatarWorld = Matrix.CreateRotationY(Engine.playerRotation.Y) * Matrix.CreateRotationX(0f) * Matrix.CreateRotationZ(0f) * Matrix.CreateScale(2.4f) * Matrix.CreateTranslation(Engine.playerPosition);

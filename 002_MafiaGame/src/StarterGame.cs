@@ -533,7 +533,7 @@ namespace Zombominous
 
 
             // for power bar
-           SceneEnv.powerTex = DrawRectangle(Color.Silver);
+           SceneEnv.powerTex = CreateRectangleTexture(Color.Silver);
            SceneEnv.powerBak = Content.Load<Texture2D>("Textures/HudTex/strip");
             
            
