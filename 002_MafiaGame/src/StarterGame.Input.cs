@@ -561,7 +561,7 @@ namespace Zombominous
 
         void promptCallBack(IAsyncResult result)
         {
-            int? returnValue = Guide.EndShowMessageBox(result);
+            Guide.EndShowMessageBox(result);
             BackToMenuConditions();
         }
 
@@ -604,7 +604,7 @@ namespace Zombominous
             /*if the game is not paused and the prev controller is unplugged then pause*/
             if (Engine.gamePadDevice != null && !Engine.gamePadDevice.IsConnected)
             {
-                gameState = GamePlayState.PauseGame;/*Added so that the channge done is kept*/
+                gameState = GamePlayState.PauseGame;
                 MediaPlayer.Pause();
 
                 /*for showing that the pause was induced by controller connection*/
@@ -623,7 +623,7 @@ namespace Zombominous
         {
             if (Engine.gamePadDevice != null && input.IsAButtonGotPressed(Buttons.BigButton, gamePlayerIndex))
             {
-                gameState = GamePlayState.PauseGame;/*Added so that the channge done is kept*/
+                gameState = GamePlayState.PauseGame;
                 MediaPlayer.Pause();
 
                 /*for showing that the pause was induced by the big button press*/

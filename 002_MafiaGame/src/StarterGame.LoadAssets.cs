@@ -18,18 +18,18 @@ namespace Zombominous
             sceneInterface.ObjectManager.Submit(SceneEnv.gameBaseGround.body);
 
             Model clubIn = Content.Load<Model>("Models/ClubInside/club_model");
-            Matrix clubRotationIn = Matrix.CreateScale(1f);
+            Matrix worldscale = Matrix.CreateScale(1f);
             SceneEnv.ClubInside = new SunburnObject(clubIn);
             SceneEnv.ClubInside.body.UpdateType = UpdateType.Static;
             SceneEnv.ClubInside.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
-            SceneEnv.ClubInside.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * clubRotationIn;
+            SceneEnv.ClubInside.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * worldscale;
             sceneInterface.ObjectManager.Submit(SceneEnv.ClubInside.body);
 
             Model clubOut = Content.Load<Model>("Models/ClubOutside/club_outer_model");
             SceneEnv.ClubOutside = new SunburnObject(clubOut);
             SceneEnv.ClubOutside.body.UpdateType = UpdateType.Static;
             SceneEnv.ClubOutside.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
-            SceneEnv.ClubOutside.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * clubRotationIn;
+            SceneEnv.ClubOutside.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * worldscale;
             sceneInterface.ObjectManager.Submit(SceneEnv.ClubOutside.body);
 
 
@@ -37,28 +37,28 @@ namespace Zombominous
             SceneEnv.ZeroGravityInside = new SunburnObject(zcleaningIn);
             SceneEnv.ZeroGravityInside.body.UpdateType = UpdateType.Static;
             SceneEnv.ZeroGravityInside.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
-            SceneEnv.ZeroGravityInside.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * clubRotationIn;
+            SceneEnv.ZeroGravityInside.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * worldscale;
             sceneInterface.ObjectManager.Submit(SceneEnv.ZeroGravityInside.body);
 
             Model zcleaningOut = Content.Load<Model>("Models/ClubOutside/club_outer_model");
             SceneEnv.ZeroGravityOutside = new SunburnObject(zcleaningOut);
             SceneEnv.ZeroGravityOutside.body.UpdateType = UpdateType.Static;
             SceneEnv.ZeroGravityOutside.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
-            SceneEnv.ZeroGravityOutside.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * clubRotationIn;
+            SceneEnv.ZeroGravityOutside.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * worldscale;
             sceneInterface.ObjectManager.Submit(SceneEnv.ZeroGravityOutside.body);
 
             Model healthClubIn = Content.Load<Model>("Models/ClubInside/club_model");
             SceneEnv.HealthClubInside = new SunburnObject(healthClubIn);
             SceneEnv.HealthClubInside.body.UpdateType = UpdateType.Static;
             SceneEnv.HealthClubInside.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
-            SceneEnv.HealthClubInside.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * clubRotationIn;
+            SceneEnv.HealthClubInside.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * worldscale;
             sceneInterface.ObjectManager.Submit(SceneEnv.HealthClubInside.body);
 
             Model healthClubOut = Content.Load<Model>("Models/ClubOutside/club_outer_model");
             SceneEnv.HealthClubOutside = new SunburnObject(healthClubOut);
             SceneEnv.HealthClubOutside.body.UpdateType = UpdateType.Static;
             SceneEnv.HealthClubOutside.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
-            SceneEnv.HealthClubOutside.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * clubRotationIn;
+            SceneEnv.HealthClubOutside.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * worldscale;
             sceneInterface.ObjectManager.Submit(SceneEnv.HealthClubOutside.body);
 
 
@@ -66,14 +66,14 @@ namespace Zombominous
             SceneEnv.LaLaLandInside = new SunburnObject(lalalandcleaningIn);
             SceneEnv.LaLaLandInside.body.UpdateType = UpdateType.Static;
             SceneEnv.LaLaLandInside.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
-            SceneEnv.LaLaLandInside.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * clubRotationIn;
+            SceneEnv.LaLaLandInside.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * worldscale;
             sceneInterface.ObjectManager.Submit(SceneEnv.LaLaLandInside.body);
 
             Model lalalandcleaningOut = Content.Load<Model>("Models/ClubOutside/club_outer_model");
             SceneEnv.LaLaLandOutside = new SunburnObject(lalalandcleaningOut);
             SceneEnv.LaLaLandOutside.body.UpdateType = UpdateType.Static;
             SceneEnv.LaLaLandOutside.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
-            SceneEnv.LaLaLandOutside.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * clubRotationIn;
+            SceneEnv.LaLaLandOutside.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * worldscale;
             sceneInterface.ObjectManager.Submit(SceneEnv.LaLaLandOutside.body);
 
 
@@ -81,7 +81,7 @@ namespace Zombominous
             SceneEnv.Fence1 = new SunburnObject(Fence);
             SceneEnv.Fence1.body.UpdateType = UpdateType.Static;
             SceneEnv.Fence1.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
-            SceneEnv.Fence1.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * clubRotationIn;
+            SceneEnv.Fence1.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * worldscale;
             SceneEnv.Fence1.scales = new Vector3(0.75f,0.25f,0.75f);
             SceneEnv.Fence1.IsScaleAVector = true;
             sceneInterface.ObjectManager.Submit(SceneEnv.Fence1.body);
@@ -89,19 +89,19 @@ namespace Zombominous
             SceneEnv.Fence2 = new SunburnObject(Fence);
             SceneEnv.Fence2.body.UpdateType = UpdateType.Static;
             SceneEnv.Fence2.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
-            SceneEnv.Fence2.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * clubRotationIn;
+            SceneEnv.Fence2.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * worldscale;
             sceneInterface.ObjectManager.Submit(SceneEnv.Fence2.body);
 
             SceneEnv.Fence3 = new SunburnObject(Fence);
             SceneEnv.Fence3.body.UpdateType = UpdateType.Static;
             SceneEnv.Fence3.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
-            SceneEnv.Fence3.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * clubRotationIn;
+            SceneEnv.Fence3.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * worldscale;
             sceneInterface.ObjectManager.Submit(SceneEnv.Fence3.body);
 
             SceneEnv.Fence4 = new SunburnObject(Fence);
             SceneEnv.Fence4.body.UpdateType = UpdateType.Static;
             SceneEnv.Fence4.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
-            SceneEnv.Fence4.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * clubRotationIn;
+            SceneEnv.Fence4.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * worldscale;
             sceneInterface.ObjectManager.Submit(SceneEnv.Fence4.body);
 
 
@@ -110,7 +110,7 @@ namespace Zombominous
             SceneEnv.AimForFPS = new SunburnObject(aimForFPS);
             SceneEnv.AimForFPS.body.UpdateType = UpdateType.Static;
             SceneEnv.AimForFPS.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
-            SceneEnv.AimForFPS.body.World = Matrix.CreateScale(5) * Matrix.CreateRotationY(MathHelper.ToRadians(180f)) * Matrix.CreateTranslation(new Vector3(200f, 3.5f, -200f)) * clubRotationIn;
+            SceneEnv.AimForFPS.body.World = Matrix.CreateScale(5) * Matrix.CreateRotationY(MathHelper.ToRadians(180f)) * Matrix.CreateTranslation(new Vector3(200f, 3.5f, -200f)) * worldscale;
             SceneEnv.AimForFPS.inverseWorld = true;
             sceneInterface.ObjectManager.Submit(SceneEnv.AimForFPS.body);
             /************ Loading Player Gun ************/
@@ -124,13 +124,13 @@ namespace Zombominous
             SceneEnv.pistolGun.gun = new SunburnObject(gunPistolModel);
             SceneEnv.pistolGun.gun.body.UpdateType = UpdateType.Static;
             SceneEnv.pistolGun.gun.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
-            SceneEnv.pistolGun.gun.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * clubRotationIn;
+            SceneEnv.pistolGun.gun.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * worldscale;
             
             SceneEnv.baseBallBat = new PlayerGun();
             SceneEnv.baseBallBat.gun = new SunburnObject(baseBallBatModel);
             SceneEnv.baseBallBat.gun.body.UpdateType = UpdateType.Static;
             SceneEnv.baseBallBat.gun.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
-            SceneEnv.baseBallBat.gun.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * clubRotationIn;
+            SceneEnv.baseBallBat.gun.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * worldscale;
 
 
             for (int i = 0; i < 20; i++)
@@ -139,7 +139,7 @@ namespace Zombominous
                 model.bulletBody = new SunburnObject(bulletModel);
                 model.bulletBody.body.UpdateType = UpdateType.Static;
                 model.bulletBody.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
-                model.bulletBody.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * clubRotationIn;
+                model.bulletBody.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * worldscale;
                 model.bulletBody.bbSize = new Vector3(2f, 2f, 2f);
                 sceneInterface.ObjectManager.Submit(model.bulletBody.body);
                 SceneEnv.pistolGun.lstBullets.Add(model);
@@ -153,8 +153,7 @@ namespace Zombominous
 
             for (int i = 0; i < 1; i++)
             {
-                Civilian pc = new Civilian() {body = new AnimationGO(civilian) { scale = new Vector3(.15f, .13f, .15f) }};
-                Civilian pc1 = pc;
+                Civilian pc1 = new Civilian() {body = new AnimationGO(civilian) { scale = new Vector3(.15f, .13f, .15f) }};
                 pc1.body.position = new Vector3(10, 0f, 0f) + i * new Vector3(0f, 0f, 5f);
                 sceneInterface.ObjectManager.Submit(pc1.body.AnimationSceneObject);
                 pc1.body.BoundingBoxSize = new Vector3(2f, 12f, 2f);
@@ -183,8 +182,7 @@ namespace Zombominous
             for (int i = 0; i < 4 ; i++)
                 
             {
-                Civilian pc = new Civilian() { body = new AnimationGO(civilian) { scale = new Vector3(.15f, .13f, .15f) } };
-                Civilian pc2 = pc;
+                Civilian pc2 = new Civilian() { body = new AnimationGO(civilian) { scale = new Vector3(.15f, .13f, .15f) } };
                 pc2.body.position = new Vector3(10, 0f, 0f) + i * new Vector3(0f, 0f, 5f);
                 sceneInterface.ObjectManager.Submit(pc2.body.AnimationSceneObject);
                 pc2.body.BoundingBoxSize = new Vector3(2f, 12f, 2f);
@@ -210,8 +208,7 @@ namespace Zombominous
             for (int i = 0; i < 1; i++)
             {
 
-                Zombie z = new Zombie() { body = new AnimationGO(zombie) { scale = new Vector3(0.75f, 0.66f, 0.75f) } };
-                Zombie z1 = z;
+                Zombie z1 = new Zombie() { body = new AnimationGO(zombie) { scale = new Vector3(0.75f, 0.66f, 0.75f) } };
                 z1.body.position = new Vector3(-100f, 0f, 0f) + i * new Vector3(0f, 0f, 5f);
                 sceneInterface.ObjectManager.Submit(z1.body.AnimationSceneObject);
                 z1.body.BoundingBoxSize = new Vector3(2f, 12f, 2f);
@@ -268,8 +265,7 @@ namespace Zombominous
             for (int i = 0; i < 1; i++)
             {
 
-                Zombie z = new Zombie() { body = new AnimationGO(zombie) { scale = new Vector3(0.75f, 0.66f, 0.75f) } };
-                Zombie z1 = z;
+                Zombie z1 = new Zombie() { body = new AnimationGO(zombie) { scale = new Vector3(0.75f, 0.66f, 0.75f) } };
                 z1.body.position = new Vector3(-100f, 0f, 0f) + i * new Vector3(0f, 0f, 5f);
                 sceneInterface.ObjectManager.Submit(z1.body.AnimationSceneObject);
                 z1.body.BoundingBoxSize = new Vector3(2f, 12f, 2f);
@@ -295,7 +291,7 @@ namespace Zombominous
             SceneEnv.dancePole1 = new SunburnObject(pole);
             SceneEnv.dancePole1.body.UpdateType = UpdateType.Static;
             SceneEnv.dancePole1.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
-            SceneEnv.dancePole1.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * clubRotationIn;
+            SceneEnv.dancePole1.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * worldscale;
             SceneEnv.dancePole1.scales = new Vector3(1f, 1f, 1f);
             SceneEnv.dancePole1.IsScaleAVector = true;
             sceneInterface.ObjectManager.Submit(SceneEnv.dancePole1.body);
@@ -303,7 +299,7 @@ namespace Zombominous
             SceneEnv.dancePole2 = new SunburnObject(pole);
             SceneEnv.dancePole2.body.UpdateType = UpdateType.Static;
             SceneEnv.dancePole2.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
-            SceneEnv.dancePole2.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * clubRotationIn;
+            SceneEnv.dancePole2.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * worldscale;
             SceneEnv.dancePole2.scales = new Vector3(1f, 1f, 1f);
             SceneEnv.dancePole2.IsScaleAVector = true;
             sceneInterface.ObjectManager.Submit(SceneEnv.dancePole2.body);
@@ -311,7 +307,7 @@ namespace Zombominous
             SceneEnv.dancePole3 = new SunburnObject(pole);
             SceneEnv.dancePole3.body.UpdateType = UpdateType.Static;
             SceneEnv.dancePole3.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
-            SceneEnv.dancePole3.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * clubRotationIn;
+            SceneEnv.dancePole3.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * worldscale;
             SceneEnv.dancePole3.scales = new Vector3(1f, 1f, 1f);
             SceneEnv.dancePole3.IsScaleAVector = true;
             sceneInterface.ObjectManager.Submit(SceneEnv.dancePole3.body);
@@ -321,7 +317,7 @@ namespace Zombominous
             SceneEnv.clubInFloor = new SunburnObject(clubInFloorModel);
             SceneEnv.clubInFloor.body.UpdateType = UpdateType.Static;
             SceneEnv.clubInFloor.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
-            SceneEnv.clubInFloor.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * clubRotationIn;
+            SceneEnv.clubInFloor.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * worldscale;
             SceneEnv.clubInFloor.scales = new Vector3(1f, 1.15f, 1f);
             SceneEnv.clubInFloor.IsScaleAVector = true;
             sceneInterface.ObjectManager.Submit(SceneEnv.clubInFloor.body);
@@ -333,7 +329,7 @@ namespace Zombominous
                 zTrap1 = new ZombieTrap(zombiegranade);
                 zTrap1.zTrap.body.UpdateType = UpdateType.Static;
                 zTrap1.zTrap.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
-                zTrap1.zTrap.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * clubRotationIn;
+                zTrap1.zTrap.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * worldscale;
                 sceneInterface.ObjectManager.Submit(zTrap1.zTrap.body);
                 zTrap1.localCheckTime = new CheckTime();
                 zTrap1.zTrap.scale = 1.5f;
@@ -346,7 +342,7 @@ namespace Zombominous
                 road1 = new SunburnObject(road);
                 road1.body.UpdateType = UpdateType.Static;
                 road1.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
-                road1.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * clubRotationIn;
+                road1.body.World = Matrix.CreateScale(1) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 0f, 0f)) * worldscale;
                 sceneInterface.ObjectManager.Submit(road1.body);
 
                 SceneEnv.lstRoads.Add(road1);
@@ -357,7 +353,7 @@ namespace Zombominous
             SceneEnv.bulletForTest.body.Visibility = ObjectVisibility.RenderedAndCastShadows;
             SceneEnv.bulletForTest.scale = 6f;
             SceneEnv.bulletForTest.position = new Vector3(0, 3,-3);
-            SceneEnv.bulletForTest.body.World = Matrix.CreateScale(4) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 3, 3)) * clubRotationIn;
+            SceneEnv.bulletForTest.body.World = Matrix.CreateScale(4) * Matrix.CreateRotationY(MathHelper.ToRadians(0f)) * Matrix.CreateTranslation(new Vector3(0f, 3, 3)) * worldscale;
             sceneInterface.ObjectManager.Submit(SceneEnv.bulletForTest.body);
         }
     }

@@ -9,7 +9,7 @@ namespace Zombominous
     {
         public void LoadShoppingScreenItems()
         {
-             for (int i = 0; i < 5; i++)
+             for (int i = 0; i < SceneEnv.NoShoppingScreensPresent; i++)
              {
 
                  shoppingItem = new ShoppingItem(i);

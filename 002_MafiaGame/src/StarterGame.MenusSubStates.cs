@@ -47,7 +47,7 @@ namespace Zombominous
 
                                         }
                                         break;
-                                    case 2: //Blood particles
+                                    case 2: //Vibration
                                         {
                                             if (MainMenuSystem.MenuScreenList[screenNumber].lstMenuItems[currNoMenuItems].IsSubItemOn)
                                             {
@@ -61,7 +61,7 @@ namespace Zombominous
                                             }
                                         }
                                         break;
-                                    case 3: //Damage display
+                                    case 3: //InvertY
                                         {
 
                                             if (MainMenuSystem.MenuScreenList[screenNumber].lstMenuItems[currNoMenuItems].IsSubItemOn)

@@ -200,8 +200,7 @@ namespace Zombominous
         //Give a rectangle with the input rectangle and Increment
         private Rectangle GiveARectangleCoursePoints(Rectangle inputRec, int Incr)
         {
-            Rectangle retunRec = new Rectangle(inputRec.X + Incr, inputRec.Y + Incr, inputRec.Width + Incr, inputRec.Height + Incr);
-            return retunRec;
+            return new Rectangle(inputRec.X + Incr, inputRec.Y + Incr, inputRec.Width + Incr, inputRec.Height + Incr);
         }
 
         #endregion

@@ -583,8 +583,7 @@ namespace Zombominous
             {
                 case GameMainGameSubState.LevelStart:
                     {
-                        Boolean blnStatus = levelStartCT.CheckTimeCounter(3f);
-                        if (blnStatus)
+                        if (levelStartCT.CheckTimeCounter(3f))
                         {
                             gameSubState = GameMainGameSubState.InGame;
                         }

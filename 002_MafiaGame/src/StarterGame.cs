@@ -542,8 +542,8 @@ namespace Zombominous
 
 
             // for inventory
-            SceneEnv.inventoryItems = new InventoryItem[4];
-            for (int j = 0; j < 4; j++)
+            SceneEnv.inventoryItems = new InventoryItem[SceneEnv.NoOfInventoryItems];
+            for (int j = 0; j < SceneEnv.NoOfInventoryItems; j++)
             {
                 
                 switch (j)

@@ -1442,11 +1442,11 @@ namespace Zombominous
                             endLadderPos = SceneEnv.BaseLadderSet[i].ladderEnd;
                             if (SceneEnv.BaseLadderSet[i].IsItFrontOne == false)
                             {
-                                body.Rotation = new Vector3(0, (float)(-2.7), 0);
+                                body.Rotation = new Vector3(0, -2.7f, 0);
                             }
                             else
                             {
-                                body.Rotation = new Vector3(0, (float)(0.4), 0);
+                                body.Rotation = new Vector3(0, 0.4f, 0);
                             }
                             
                             body.position = startLadderPos;
@@ -1470,11 +1470,11 @@ namespace Zombominous
                             endLadderPos = SceneEnv.BaseLadderSet[i].ladderEnd;
                             if (SceneEnv.BaseLadderSet[i].IsItFrontOne == true)
                             {
-                                body.Rotation = new Vector3(0, (float)(-2.7), 0);
+                                body.Rotation = new Vector3(0, -2.7f, 0);
                             }
                             else
                             {
-                                body.Rotation = new Vector3(0, (float)(0.4), 0);
+                                body.Rotation = new Vector3(0, 0.4f, 0);
                             }
                             body.position = endLadderPos;
                             IsClimbingLadder = true;
@@ -1495,11 +1495,11 @@ namespace Zombominous
                              endLadderPos = SceneEnv.lstBaseLadderSet1st[i].ladderEnd;
                             if (SceneEnv.lstBaseLadderSet1st[i].IsItFrontOne == false)
                             {
-                                body.Rotation = new Vector3(0, (float)(-2.7), 0);
+                                body.Rotation = new Vector3(0, -2.7f, 0);
                             }
                             else
                             {
-                                body.Rotation = new Vector3(0, (float)(0.4), 0);
+                                body.Rotation = new Vector3(0, 0.4f, 0);
                             }
                             body.position = startLadderPos;
                             IsClimbingLadder = true;
@@ -1522,11 +1522,11 @@ namespace Zombominous
                             endLadderPos = SceneEnv.lstBaseLadderSet1st[i].ladderEnd;
                             if (SceneEnv.lstBaseLadderSet1st[i].IsItFrontOne == true)
                             {
-                                body.Rotation = new Vector3(0, (float)(-2.7), 0);
+                                body.Rotation = new Vector3(0, -2.7f, 0);
                             }
                             else
                             {
-                                body.Rotation = new Vector3(0, (float)(0.4), 0);
+                                body.Rotation = new Vector3(0, 0.4f, 0);
                             }
                             body.position = endLadderPos;
                             IsClimbingLadder = true;
@@ -1547,11 +1547,11 @@ namespace Zombominous
                             endLadderPos = SceneEnv.lstBaseLadderSet2nd[i].ladderEnd;
                             if (SceneEnv.lstBaseLadderSet2nd[i].IsItFrontOne == false)
                             {
-                                body.Rotation = new Vector3(0, (float)(-2.7), 0);
+                                body.Rotation = new Vector3(0, -2.7f, 0);
                             }
                             else
                             {
-                                body.Rotation = new Vector3(0, (float)(0.4), 0);
+                                body.Rotation = new Vector3(0, 0.4f, 0);
                             }
                             body.position = startLadderPos;
                             IsClimbingLadder = true;
@@ -1989,7 +1989,7 @@ namespace Zombominous
                                 if (currentFloorNumber == SceneEnv.ZombieCheckFloorNumberForLevel[SceneEnv.currentLevel])
                                 {
                                     state = ZombieState.Walk;
-                                    ChooseRightTargetPositions(); // newly added , that is its going after the avatar when he gets near the civilians
+                                    ChooseRightTargetPositions(); // it goes after the avatar when he gets near the civilians
                                 }
                                 else
                                 {
@@ -2014,7 +2014,7 @@ namespace Zombominous
                                 if (currentFloorNumber == SceneEnv.ZombieCheckFloorNumberForLevel[SceneEnv.currentLevel])
                                 {
                                     state = ZombieState.Walk;
-                                    ChooseRightTargetPositions(); // newly added , that is its going after the avatar when he gets near the civilians
+                                    ChooseRightTargetPositions(); // it goes after the avatar when he gets near the civilians
                                 }
                                 else
                                 {
@@ -2114,7 +2114,6 @@ namespace Zombominous
                             Engine.GameSound.PlaySound();
                         }
                     }
-                    body.position += Vector3.Zero;
                     DoJumpFromUp();
                     if (CheckCollwidBullets())
                     {
@@ -2150,7 +2149,6 @@ namespace Zombominous
                         
                         state = ZombieState.LyingDead;
                         body.Rotation = new Vector3(1.57f, 3.14f, 0);
-                        createRandomPoint = false;
                         createRandomPoint = false;
                     }
                     break;
@@ -2593,7 +2591,6 @@ namespace Zombominous
                     fireBallDistance = 40 + 2 * SceneEnv.currentLevel;
                     deathSoundDone = false;
                     body.AnimationSceneObject.Visibility = (ObjectVisibility)7;
-                    body.position += Vector3.Zero;
                     if (ToDecideToHangOrNot != 0)
                     {
                         state = ZombieState.HangBefore;
