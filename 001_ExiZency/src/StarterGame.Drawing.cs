@@ -179,11 +179,11 @@ namespace QualeNix
                             }
                             else if (SceneEnv.CurrentGameModeNumber == 1)
                             {
-                                DrawTutorialScreens1();
+                                DrawSeizeTutorialScreens();
                             }
                             else if (SceneEnv.CurrentGameModeNumber == 2)
                             {
-                                DrawTutorialScreens2();
+                                DrawAssaultTutorialScreens();
                             }
                         }
                     }

@@ -95,7 +95,7 @@ namespace QualeNix
            Engine.GameSound = gameAudio;
        }
 
-       private void LoadAudio1()
+       private void LoadBackgroundSong()
        {
            backGroundSong = base.Content.Load<Song>("Audio/BackgroundMusic/headingForBattle");
            gameAudio.BackGroundSong = backGroundSong;

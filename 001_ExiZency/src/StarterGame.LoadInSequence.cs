@@ -16,7 +16,7 @@ namespace QualeNix
         {
             if (!IsAsset1Loaded)
             {
-                LoadAudio1();
+                LoadBackgroundSong();
                 IsAsset1Loaded = true;
             }
             else if (!IsAsset2Loaded)

@@ -301,7 +301,7 @@ namespace QualeNix
             }
         }
 
-        private void DrawTutorialScreens1()
+        private void DrawSeizeTutorialScreens()
         {
             globalSpriteBatch.Draw(SceneEnv.scriptSceneTextures1[SceneEnv.currentScriptSceneTexIndex], screenRectangle, Color.White);
 
@@ -375,7 +375,7 @@ namespace QualeNix
             }
         }
 
-        private void DrawTutorialScreens2()
+        private void DrawAssaultTutorialScreens()
         {
             globalSpriteBatch.Draw(SceneEnv.scriptSceneTextures2[SceneEnv.currentScriptSceneTexIndex], screenRectangle, Color.White);
 

@@ -712,8 +712,6 @@ new Vector3(0f, 402f, 95f)};
                         state = WalkZombieState.None;
 
                         createRandomPoint = false;
-
-                        createRandomPoint = false;
                     }
 
                     break;

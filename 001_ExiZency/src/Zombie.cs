@@ -560,7 +560,6 @@ namespace QualeNix
                         }
                         this.state = ZombieState.None ;
                         this.createRandomPoint = false;
-                        this.createRandomPoint = false;
                     }
                     break;
                 case ZombieState.None:
